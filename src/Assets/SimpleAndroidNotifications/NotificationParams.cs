@@ -1,0 +1,23 @@
+using UnityEngine;
+
+namespace Assets.SimpleAndroidNotifications
+{
+    /// <summary>
+    /// Settings for one scheduled notification. Sound, vibration and light are on unless turned
+    /// off.
+    /// </summary>
+    public class NotificationParams
+    {
+        public int Id;
+        public System.TimeSpan Delay;
+        public string Title;
+        public string Message;
+        public string Ticker;
+        public bool Sound = true;
+        public bool Vibrate = true;
+        public bool Light = true;
+        public NotificationIcon SmallIcon;
+        public Color SmallIconColor;
+        public string LargeIcon;
+    }
+}

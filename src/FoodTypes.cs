@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum FoodTypes {
+    Salado,
+    Dulce,
+    Agua,
+    Grasa,
+    Nutritivo,
+}

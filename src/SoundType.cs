@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.Audio;
+
+/// <summary>
+/// Audio categories: interface, effects and voice.
+/// </summary>
+public enum SoundType
+{
+    UI,
+    SFX, 
+    Voice
+}
