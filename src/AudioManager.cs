@@ -1,42 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum uiSound
-{
-    Click,
-    Hover,
-    CanMove,
-    CantMove,
-    CanAttack,
-    CantAttack,
-    Death
-}
-
-public enum sfxSound {
-    Hit,
-    Miss
-}
-
-public enum voiceSound
-{
-    Eat,
-    Medicate,
-    Consulta,
-    Medicated,
-    No,
-    Discurso,
-    Baniarse,
-    Dormir,
-    Bostezar,
-    Despertar,
-    Pesadilla,
-    AbrazosNoBalazos,
-    FrijolConGorgojo,
-    LaPejemonia,
-    Bateando,
-    Ay
-}
-
 /// <summary>
 /// Shared player for interface, effect and voice sounds; other scripts reach it through instance.
 /// </summary>

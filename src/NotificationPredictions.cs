@@ -81,11 +81,11 @@ public class NotificationPredictions : MonoBehaviour {
         return hours;
     }
 	public void ClearNotifs(){
-		NotificationManager.CancelAll ();
+		Assets.SimpleAndroidNotifications.NotificationManager.CancelAll ();
 	}
 
 	private void ProgramNot(System.TimeSpan time, string title, string desc){
-		NotificationManager.SendWithAppIcon	(time, title, desc, new Color (0f, 0.6f, 1f),
+		Assets.SimpleAndroidNotifications.NotificationManager.SendWithAppIcon	(time, title, desc, new Color (0f, 0.6f, 1f),
 			NotificationIcon.Message);
 	}
 
@@ -109,6 +109,6 @@ public class NotificationPredictions : MonoBehaviour {
 			LargeIcon = "app_icon",
 		};
 
-		NotificationManager.SendCustom(notificationParams);
+		Assets.SimpleAndroidNotifications.NotificationManager.SendCustom(notificationParams);
 	}
 }

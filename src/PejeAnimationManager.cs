@@ -1,21 +1,5 @@
 using UnityEngine;
 
-public enum Animstates
-{
-    Idle,
-    Sleep,
-    Lay,
-    Speech,
-    Shower,
-    Yes,
-    No,
-    Eat,
-    Wake,
-    HitHead,
-    HitBody,
-    None
-}
-
 /// <summary>
 /// Drives the body Animator through triggers. One timer serves both the idle variations and the
 /// sleep nightmares.

@@ -2,21 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum PejeFrase
-{
-    Reganio,
-    Dolor,
-    Bienvenido,
-    EstaBien,
-    SubidoNivel,
-    IntentaMejorar,
-    LoEstasHaciendoBien,
-    NoTeAlcanza,
-    SeAcabo,
-    DirectoAlDespeniadero,
-    YAhoraQue
-}
-
 /// <summary>
 /// Plays a random clip from the array matching a phrase; instance is set in Start.
 /// </summary>

@@ -1,15 +1,5 @@
 using UnityEngine;
 
-public enum Positions
-{
-	Default,
-	Lay,
-	Sleep,
-	Shower,
-	Balcony,
-	Consulta
-}
-
 public class PejePositionsManager : MonoBehaviour
 {
 	public Transform defaultHelper;

@@ -1,12 +1,5 @@
 using UnityEngine;
 
-public enum SoundType
-{
-    UI,
-    SFX,
-    Voice
-}
-
 /// <summary>
 /// Forwards to AudioManager using only the field chosen by type; the other two enum fields are
 /// ignored.

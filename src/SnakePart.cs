@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum SnakeDirection
-{
-    Right, Up, Down, Left
-}
 /// <summary>
 /// Head of the train; moves on a grid driven by animation events (GoingRight/Left/Up/Down), each
 /// step advancing the tail and consuming at most one queued turn.

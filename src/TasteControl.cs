@@ -1,14 +1,5 @@
 using UnityEngine;
 
-public enum FoodTypes
-{
-	Agua,
-	Dulce,
-	Salado,
-	Grasa,
-	Nutritivo
-}
-
 /// <summary>
 /// Per-taste fill levels, raised by Saturate up to 100 and draining by one per second. They can dip
 /// just below zero.

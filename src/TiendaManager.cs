@@ -328,7 +328,7 @@ public class TiendaManager : MonoBehaviour
 
         if (index.Length == 2)
         {
-            item = GameData.instance.GetItem(index[0], index[1]);
+            item = GameData.instance.GetItem(index[0], index[1], -1);
         }
         else
             item = GameData.instance.GetItem(index[0], index[1], index[2]);

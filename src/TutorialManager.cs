@@ -79,7 +79,7 @@ public class TutorialManager : MonoBehaviour {
                 }
                 break;
             case StatusTypes.Hambre:
-                if(currentPhase == TutorialPhase.Hunger)
+                if(currentPhase == TutorialPhase.Feed)
                 {
                     // isFilled must be true to move on. Partial feeding keeps the player in the
                     // hunger phase.
@@ -117,8 +117,8 @@ public class TutorialManager : MonoBehaviour {
     {
         switch (itemType)
         {
-            case 0: //Alimentos
-                if(currentPhase == TutorialPhase.Hunger)
+            case Zone.Cocina: //Alimentos
+                if(currentPhase == TutorialPhase.Feed)
                 {
                     if (purchased)
                     {

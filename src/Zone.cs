@@ -1,0 +1,14 @@
+/// <summary>
+/// Where a bought item goes (TiendaItem.belongsTo, the numbers of gamedata.json) and the zones the
+/// item selectors show in. Cocina and Baño follow GameManager's zone numbers: the pantry selector
+/// shows in zone 1 and the medicine kit's in zone 0. Int constants, because the shop switches over
+/// the int belongsTo.
+/// </summary>
+public static class Zone
+{
+    public const int Baño = 0;
+    public const int Cocina = 1;
+    public const int Botiquin = 2;
+    public const int Vestidor = 3;
+    public const int Balcon = 4;
+}
