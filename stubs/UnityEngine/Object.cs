@@ -36,6 +36,12 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
+        /// <summary>The components of type T on active objects, in the order the objects were made.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+        }
+
         /// <summary>Keeps the root object that holds target across scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
