@@ -21,6 +21,7 @@ public class Player
     Dictionary<Text, string> texts = new Dictionary<Text, string>();
     Dictionary<Image, int> bars = new Dictionary<Image, int>();
     HashSet<GameObject> open = new HashSet<GameObject>();
+    Dictionary<Animator, int> seenTriggers = new Dictionary<Animator, int>();
     string reminders = "", scene = "";
 
     /// <summary>Starts a run with its save folder and plays until the "Game" scene is up.</summary>
@@ -139,6 +140,14 @@ public class Player
         return null;
     }
 
+    /// <summary>The active objects under t, in the order they stand on screen.</summary>
+    static void Walk(Transform t, List<GameObject> found)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        found.Add(t.gameObject);
+        for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), found);
+    }
+
     /// <summary>What the screen shows that changed since the last look.</summary>
     public List<string> Screen()
     {
@@ -152,13 +161,21 @@ public class Player
         lines.AddRange(nowOpen.Where(p => !open.Contains(p)).Select(p => "[" + p.name + " opened]"));
         open = nowOpen;
 
-        var nowTexts = UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && t.text != "").ToDictionary(t => t, t => t.text);
+        var onScreen = new List<GameObject>();
+        foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) Walk(root, onScreen);
+        var nowTexts = onScreen.Select(o => o.GetComponent<Text>()).Where(t => t != null).Where(t => t.enabled && t.text != "").ToDictionary(t => t, t => t.text);
         lines.AddRange(nowTexts.Where(t => !texts.TryGetValue(t.Key, out string old) || old != t.Value).Select(t => t.Key.name + ": " + t.Value));
         texts = nowTexts;
 
-        var nowBars = UnityEngine.Object.FindObjectsOfType<Image>().Where(i => i.enabled).ToDictionary(i => i, i => (int)Math.Round(i.fillAmount * 100));
+        var nowBars = onScreen.Select(o => o.GetComponent<Image>()).Where(i => i != null).Where(i => i.enabled).ToDictionary(i => i, i => (int)Math.Round(i.fillAmount * 100));
         lines.AddRange(nowBars.Where(b => bars.TryGetValue(b.Key, out int old) ? old != b.Value : b.Value != 100).Select(b => b.Key.name + ": " + b.Value + "%"));
         bars = nowBars;
+
+        foreach (Animator anim in UnityEngine.Object.FindObjectsOfType<Animator>())
+        {
+            lines.AddRange(anim.triggers.Skip(seenTriggers.TryGetValue(anim, out int seen) ? seen : 0).Where(t => t != "blink").Select(t => anim.name + " does: " + t));
+            seenTriggers[anim] = anim.triggers.Count;
+        }
 
         string nowReminders = string.Join("\n", Reminders.Scheduled.Select(n =>
             "reminder in " + (int)n.Delay.TotalMinutes + " min: " + n.Title + " - " + n.Message));

@@ -501,6 +501,7 @@ public static class Scenes
         botiquin.leftArrow = despensa.leftArrow = itemLeft.gameObject;
         botiquin.rightArrow = despensa.rightArrow = itemRight.gameObject;
         botiquin.itemName = despensa.itemName = itemName.gameObject;
+        gm.currentZone = 1;
         gm.tutorial = tutorialGo;
         gm.cityAmbience = city;
         gm.coinMan = coinDisplay;

@@ -46,6 +46,7 @@ public class BotiquinManager : MonoBehaviour
         if (HealthControl.instance.CheckIfCanTakeMedicine(PlayerData.instance.botiquinItems[botiquinIndex]))
         {
             GameManager.instance.peje.Medicate();
+            if (GameManager.instance.tutorial.activeInHierarchy) GameManager.instance.tutorial.SendMessage("MedicinaAdministrada", true);
             if (PlayerData.instance.botiquinItems[botiquinIndex].quantity > 0)
             {
                 PlayerData.instance.botiquinItems[botiquinIndex].quantity--;
@@ -69,6 +70,7 @@ public class BotiquinManager : MonoBehaviour
         else
         {
             GameManager.instance.peje.No();
+            if (GameManager.instance.tutorial.activeInHierarchy) GameManager.instance.tutorial.SendMessage("MedicinaAdministrada", false);
         }
     }
 

@@ -25,6 +25,18 @@ public class Play
         return screen = player.Start(save);
     }
 
+    /// <summary>Takes the salary that the start's notification offers.</summary>
+    public List<string> TakeSalary() { return Do("wait 1.5", "press Notification", "wait 1"); }
+
+    /// <summary>Walks with the zone arrows to the given zone.</summary>
+    public List<string> GoTo(int zone)
+    {
+        var seen = new List<string>();
+        while (GameManager.instance.currentZone != zone)
+            seen.AddRange(Do("wait 1", GameManager.instance.currentZone < zone ? "press ZoneRight" : "press ZoneLeft"));
+        return screen = seen;
+    }
+
     public List<string> Do(params string[] commands)
     {
         return screen = commands.SelectMany(c => player.Do(c)).ToList();

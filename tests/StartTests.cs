@@ -44,20 +44,20 @@ public class StartTests
     public void TheArrowsMoveThroughTheSixZones()
     {
         var play = new Play(returning: true);
-        Assert.Contains("ZoneTitle: Consultorio", play.screen);
-        Assert.Contains("GeneralButtonTitle: Consulta", play.screen);
-        string[] titles = { "Cocina", "Balcón Presidencial", "Área recreativa", "Habitación", "Baño" };
-        string[] buttons = { null, "Discurso", "Jugar", "Dormir", "Bañar" };
-        for (int zone = 0; zone < 5; zone++)
+        Assert.Contains("ZoneTitle: Cocina", play.screen);
+        string[] titles = { "Balcón Presidencial", "Área recreativa", "Habitación", "Baño" };
+        string[] buttons = { "Discurso", "Jugar", "Dormir", "Bañar" };
+        for (int zone = 0; zone < 4; zone++)
         {
             play.Do("wait 1", "press ZoneRight");
             Assert.Contains("ZoneTitle: " + titles[zone], play.screen);
-            if (buttons[zone] == null) Assert.Contains("[GeneralButton closed]", play.screen);
-            else Assert.Contains("GeneralButtonTitle: " + buttons[zone], play.screen);
+            Assert.Contains("GeneralButtonTitle: " + buttons[zone], play.screen);
         }
         Assert.Equal("No button \"ZoneRight\" on screen.", play.Do("wait 1", "press ZoneRight")[0]);
-        play.Do("press ZoneLeft");
-        Assert.Contains("ZoneTitle: Habitación", play.screen);
+        play.GoTo(0);
+        Assert.Contains("ZoneTitle: Consultorio", play.screen);
+        Assert.Contains("GeneralButtonTitle: Consulta", play.screen);
+        Assert.Equal("No button \"ZoneLeft\" on screen.", play.Do("wait 1", "press ZoneLeft")[0]);
     }
 
     [Fact]
@@ -100,7 +100,7 @@ public class StartTests
     public void ConfirmationsAndAdviceCloseAsTheyShould()
     {
         var play = new Play(returning: true);
-        for (int i = 0; i < 5; i++) play.Do("wait 1", "press ZoneRight");
+        play.GoTo(5);
         play.Do("press Bañar");
         Assert.Contains("[Confirmation opened]", play.screen);
         Assert.Contains("[ZoneSelector closed]", play.screen);

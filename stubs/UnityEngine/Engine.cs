@@ -314,7 +314,11 @@ namespace UnityEngine
         internal static void LoadScene(string name)
         {
             if (inFrame) { pendingScene = name; return; }
-            if (!scenes.TryGetValue(name, out Action build)) throw new ArgumentException("Scene '" + name + "' is not registered");
+            if (!scenes.TryGetValue(name, out Action build))
+            {
+                Report(new ArgumentException("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings"));
+                return;
+            }
             foreach (var go in objects.Where(o => o.transform.parent == null && !o.persistent).ToList()) Destroy(go);
             var before = new HashSet<GameObject>(objects);
             SceneManagement.SceneManager.active = new SceneManagement.Scene(name);

@@ -53,6 +53,7 @@ namespace UnityEngine
         public void Rotate(Vector3 eulers) { m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulers); }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public Transform GetChild(int index) { return children[index]; }
+        public int childCount { get { return children.Count; } }
         public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
     }
 
