@@ -85,6 +85,7 @@ public class BotiquinManager : MonoBehaviour
             if (name == PlayerData.instance.botiquinItems[i].name)
             {
                 PlayerData.instance.botiquinItems[i].quantity++;
+                SetSelector();
                 return;
             }
         }

@@ -46,6 +46,7 @@ public class DespensaManaager : MonoBehaviour {
                 PlayerData.instance.despensaItems.RemoveAt(despensaIndex);
                 Arrow(true);
             }
+            SetSelector();
         }
         else GameManager.instance.peje.No();
     }
@@ -58,6 +59,7 @@ public class DespensaManaager : MonoBehaviour {
         for (int i = 0; i < PlayerData.instance.despensaItems.Count; i++) {
             if (name == PlayerData.instance.despensaItems[i].name) {
                 PlayerData.instance.despensaItems[i].quantity++;
+                SetSelector();
                 return;
             }
         }
