@@ -20,6 +20,7 @@ public class Player
 
     Dictionary<Text, string> texts = new Dictionary<Text, string>();
     Dictionary<Image, int> bars = new Dictionary<Image, int>();
+    Dictionary<Image, string> pictures = new Dictionary<Image, string>();
     HashSet<GameObject> open = new HashSet<GameObject>();
     Dictionary<Animator, int> seenTriggers = new Dictionary<Animator, int>();
     string reminders = "", scene = "";
@@ -128,19 +129,41 @@ public class Player
         catch (Exception e) { Engine.exceptions.Add(e); Console.Error.WriteLine(e); }
     }
 
-    /// <summary>An active button named so, or one that shows that text.</summary>
+    /// <summary>
+    /// The active button named so, or showing that text or picture, in screen order; "NAME #N"
+    /// takes the N-th of several.
+    /// </summary>
     static Button FindButton(string name)
     {
-        Button[] buttons = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.enabled).ToArray();
-        Button byName = buttons.FirstOrDefault(b => b.gameObject.name == name);
-        if (byName != null) return byName;
-        foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && t.text == name))
-            for (Transform p = t.transform; p != null; p = p.parent)
-                if (p.GetComponent<Button>() != null && buttons.Contains(p.GetComponent<Button>())) return p.GetComponent<Button>();
-        return null;
+        int nth = 1;
+        int hash = name.LastIndexOf(" #");
+        if (hash > 0 && int.TryParse(name.Substring(hash + 2), out nth)) name = name.Substring(0, hash);
+        List<GameObject> onScreen = OnScreen();
+        var matches = new List<Button>();
+        foreach (GameObject go in onScreen)
+        {
+            Text text = go.GetComponent<Text>();
+            Image image = go.GetComponent<Image>();
+            bool shows = go.name == name || (text != null && text.enabled && text.text == name)
+                || (image != null && image.sprite != null && image.sprite.name.Split('/').Last() == name);
+            if (!shows) continue;
+            for (Transform p = go.transform; p != null; p = p.parent)
+            {
+                Button b = p.GetComponent<Button>();
+                if (b != null && b.enabled && !matches.Contains(b)) { matches.Add(b); break; }
+            }
+        }
+        return nth >= 1 && nth <= matches.Count ? matches[nth - 1] : null;
     }
 
-    /// <summary>The active objects under t, in the order they stand on screen.</summary>
+    /// <summary>The active objects, in the order they stand on screen.</summary>
+    static List<GameObject> OnScreen()
+    {
+        var found = new List<GameObject>();
+        foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) Walk(root, found);
+        return found;
+    }
+
     static void Walk(Transform t, List<GameObject> found)
     {
         if (!t.gameObject.activeInHierarchy) return;
@@ -161,15 +184,29 @@ public class Player
         lines.AddRange(nowOpen.Where(p => !open.Contains(p)).Select(p => "[" + p.name + " opened]"));
         open = nowOpen;
 
-        var onScreen = new List<GameObject>();
-        foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) Walk(root, onScreen);
-        var nowTexts = onScreen.Select(o => o.GetComponent<Text>()).Where(t => t != null).Where(t => t.enabled && t.text != "").ToDictionary(t => t, t => t.text);
-        lines.AddRange(nowTexts.Where(t => !texts.TryGetValue(t.Key, out string old) || old != t.Value).Select(t => t.Key.name + ": " + t.Value));
+        List<GameObject> onScreen = OnScreen();
+        var nowTexts = new Dictionary<Text, string>();
+        var nowBars = new Dictionary<Image, int>();
+        var nowPictures = new Dictionary<Image, string>();
+        foreach (GameObject go in onScreen)
+        {
+            Text text = go.GetComponent<Text>();
+            if (text != null && text.enabled && text.text != "")
+            {
+                nowTexts[text] = text.text;
+                if (!texts.TryGetValue(text, out string old) || old != text.text) lines.Add(go.name + ": " + text.text);
+            }
+            Image image = go.GetComponent<Image>();
+            if (image == null || !image.enabled) continue;
+            int fill = nowBars[image] = (int)Math.Round(image.fillAmount * 100);
+            if (bars.TryGetValue(image, out int was) ? was != fill : fill != 100) lines.Add(go.name + ": " + fill + "%");
+            if (image.sprite == null) continue;
+            string picture = nowPictures[image] = image.sprite.name.Split('/').Last();
+            if (!pictures.TryGetValue(image, out string seen) || seen != picture) lines.Add(go.name + ": [" + picture + "]");
+        }
         texts = nowTexts;
-
-        var nowBars = onScreen.Select(o => o.GetComponent<Image>()).Where(i => i != null).Where(i => i.enabled).ToDictionary(i => i, i => (int)Math.Round(i.fillAmount * 100));
-        lines.AddRange(nowBars.Where(b => bars.TryGetValue(b.Key, out int old) ? old != b.Value : b.Value != 100).Select(b => b.Key.name + ": " + b.Value + "%"));
         bars = nowBars;
+        pictures = nowPictures;
 
         foreach (Animator anim in UnityEngine.Object.FindObjectsOfType<Animator>())
         {

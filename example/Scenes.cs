@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -18,6 +19,7 @@ public static class Scenes
     {
         SceneManager.Register("Loading", Loading);
         SceneManager.Register("Game", Game);
+        SceneManager.Register("Vestidor", Vestidor);
     }
 
     // ---- helpers -------------------------------------------------------------------------
@@ -105,9 +107,33 @@ public static class Scenes
 
     static GameObject[] Pieces(string prefix, GameObject parent, int count)
     {
-        var pieces = new GameObject[count];
-        for (int i = 0; i < count; i++) pieces[i] = Obj(prefix + i, parent, false);
-        return pieces;
+        return Enumerable.Range(0, count).Select(i => Obj(prefix + i, parent, false)).ToArray();
+    }
+
+    /// <summary>The pet's clothes: one object per style, each shown or hidden by PejeClothManager.</summary>
+    static PejeClothManager Dressable(GameObject pet)
+    {
+        PejeClothManager cloths = pet.Add<PejeClothManager>();
+        cloths.bodyRend = Obj("BodyMesh", pet).Add<SkinnedMeshRenderer>();
+        cloths.bodyRend.sharedMaterial = new Material((Shader)null);
+        cloths.bodyTransparency = new[] { new Texture2D { name = "BodyTransparency" } };
+        cloths.sensura = Obj("Sensura", pet, false);
+        cloths.tops = Pieces(pet, "clothTopPlayeras", "clothTopCamisas", "clothTopZombie", "clothTopCamison", "clothTopChaleco", "clothTopSaco", "clothTopChiken");
+        cloths.bottom = Pieces(pet, "clothBottomPantalon", "clothBottomZombie", "clothBottomBermudas", "clothBottomShort");
+        cloths.shoes = Pieces(pet, "clothShoesZapatos", "clothShoesTenis", "clothShoesBotas", "clothShoesChanclas", "clothShoesChicken");
+        cloths.hats = Pieces(pet, Enumerable.Range(1, 25).Select(i => "Hat" + i).ToArray());
+        cloths.collares = Pieces(pet);
+        cloths.glasses = Pieces(pet, "Glasses")[0];
+        cloths.topsMaterials = Materials(7);
+        cloths.botsMaterials = Materials(4);
+        cloths.shoesMaterials = Materials(5);
+        cloths.glassMaterial = new Material((Shader)null);
+        return cloths;
+    }
+
+    static GameObject[] Pieces(GameObject parent, params string[] names)
+    {
+        return names.Select(n => Panel(n, parent)).ToArray();
     }
 
     static Material[] Materials(int count)
@@ -232,21 +258,7 @@ public static class Scenes
         posi.showerHelper = showerPos;
         posi.consultaHelper = consultaPos;
         posi.balconHelper = balconPos;
-        PejeClothManager cloths = pejeGo.Add<PejeClothManager>();
-        cloths.bodyRend = Obj("BodyMesh", pejeGo).Add<SkinnedMeshRenderer>();
-        cloths.bodyRend.sharedMaterial = new Material((Shader)null);
-        cloths.bodyTransparency = new[] { new Texture2D { name = "BodyTransparency" } };
-        cloths.sensura = Obj("Sensura", pejeGo, false);
-        cloths.tops = Pieces("Top", pejeGo, 7);
-        cloths.bottom = Pieces("Bottom", pejeGo, 4);
-        cloths.shoes = Pieces("Shoes", pejeGo, 5);
-        cloths.hats = Pieces("Hat", pejeGo, 25);
-        cloths.collares = Pieces("Collar", pejeGo, 0);
-        cloths.glasses = Obj("Glasses", pejeGo, false);
-        cloths.topsMaterials = Materials(7);
-        cloths.botsMaterials = Materials(4);
-        cloths.shoesMaterials = Materials(5);
-        cloths.glassMaterial = new Material((Shader)null);
+        Dressable(pejeGo);
         PejeHumorManager humor = pejeGo.Add<PejeHumorManager>();
         Peje peje = pejeGo.Add<Peje>();
         peje.posi = posi;
@@ -519,5 +531,61 @@ public static class Scenes
         itemLeft.onClick.AddPersistentListener(() => gm.ItemSelectorArrowClicked(false));
         itemRight.onClick.AddPersistentListener(() => gm.ItemSelectorArrowClicked(true));
         tiendaButton.onClick.AddPersistentListener(gm.OpenStore);
+    }
+
+    // ---- Vestidor: the wardrobe -------------------------------------------------------------
+
+    static void Vestidor()
+    {
+        Cam("MainCamera", true);
+        PejeClothManager cloths = Dressable(Obj("Peje"));
+
+        Pool styles = NewPool("StylePool", Asset<ClothStyleButton>("StyleButton", go =>
+        {
+            ClothStyleButton b = go.Add<ClothStyleButton>();
+            go.Add<Button>().onClick.AddPersistentListener(b.ClickedButton);
+            b.icon = Img("StyleIcon", go);
+        }).gameObject);
+        Pool colours = NewPool("ColorPool", Asset<ClothColorButton>("ColorButton", go =>
+        {
+            ClothColorButton b = go.Add<ClothColorButton>();
+            go.Add<Button>().onClick.AddPersistentListener(b.ClickedButton);
+            b.icon = Img("ColorIcon", go);
+            b.price = Label("ColorPrice", go);
+            b.lockIcon = Ui("Candado", go);
+        }).gameObject);
+
+        GameObject canvas = Ui("Canvas");
+        GameObject manager = Obj("Manager");
+        VestidorUIManager ui = manager.Add<VestidorUIManager>();
+        VestidorManager vestidor = manager.Add<VestidorManager>();
+        vestidor.clothManager = cloths;
+        vestidor.stars = Ui("Stars", canvas).Add<ParticleSystem>();
+        GameObject coins = Ui("CoinDisplay", canvas);
+        coins.Add<Animator>();
+        vestidor.coinDisplay = coins.Add<CoinDisplay>();
+        vestidor.coinDisplay.coinDisplay = Label("CoinText", coins);
+
+        string[] categories = { "Superior", "Inferior", "Zapatos", "Sombreros", "Collares", "Lentes" };
+        for (int i = 0; i < categories.Length; i++)
+        {
+            int category = i;
+            Btn(categories[i], canvas, () => vestidor.SelectCategory(category), categories[i]);
+        }
+        ui.stylePanel = Panel("Estilos", canvas);
+        ui.styleParent = Ui("EstilosLista", ui.stylePanel);
+        ui.colorPanel = Panel("Colores", canvas);
+        ui.colorParent = Ui("ColoresLista", ui.colorPanel);
+        ui.styleButton = styles;
+        ui.colorButton = colours;
+        ui.priceTable = Panel("Precios", canvas);
+        ui.topPrice = Label("PrecioSuperior", ui.priceTable);
+        ui.botPrice = Label("PrecioInferior", ui.priceTable);
+        ui.shoesPrice = Label("PrecioZapatos", ui.priceTable);
+        ui.hatPrice = Label("PrecioSombrero", ui.priceTable);
+        ui.glassPrice = Label("PrecioLentes", ui.priceTable);
+        ui.totalPrice = Label("PrecioTotal", ui.priceTable);
+        Btn("Comprar", ui.priceTable, vestidor.Buy, "Comprar");
+        Btn("Palacio", canvas, vestidor.GoToPalacio, "Palacio");
     }
 }

@@ -84,9 +84,9 @@ public class VestidorManager : MonoBehaviour
     void SetCloth()
     {
         Cloth tempCloth = new Cloth();
-        bool obtained = false;
+        bool obtained = selectedColor == -1;
 
-        // With no colour chosen, the default Cloth counts as not obtained.
+        // Colour -1 is the "Null" button that takes a hat or glasses off: free, and worn at once.
         if (selectedColor != -1)
         {
             tempCloth = PlayerData.instance.GetCloth(selectedCat, selectedStyle, selectedColor);
