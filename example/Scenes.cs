@@ -20,6 +20,11 @@ public static class Scenes
         SceneManager.Register("Loading", Loading);
         SceneManager.Register("Game", Game);
         SceneManager.Register("Vestidor", Vestidor);
+        SceneManager.Register("minigame1", Minigame1);
+        SceneManager.Register("minigame2", Minigame2);
+        SceneManager.Register("minigame3", Minigame3);
+        SceneManager.Register("minigame4", Minigame4);
+        SceneManager.Register("minigame5", Minigame5);
     }
 
     // ---- helpers -------------------------------------------------------------------------
@@ -76,9 +81,9 @@ public static class Scenes
         return Btn(name, panel, () => panel.SetActive(false), label);
     }
 
-    static T Asset<T>(string name, Action<GameObject> build) where T : Component
+    static T Asset<T>(string name, Action<GameObject> build, bool ui = true) where T : Component
     {
-        GameObject go = Ui(name);
+        GameObject go = ui ? Ui(name) : Obj(name);
         build(go);
         Engine.MakeAsset(go);
         return go.GetComponent<T>();
@@ -414,6 +419,10 @@ public static class Scenes
         GameObject minigames = Panel("Minijuegos", canvas);
         Closer("CloseMinijuegos", minigames, "Cerrar");
         generalUI.minigamesWindow = minigames;
+        GameObject buyMinigame = Panel("ComprarMinijuego", canvas);
+        MinigameBuyConfirmation buyConfirmation = buyMinigame.Add<MinigameBuyConfirmation>();
+        buyConfirmation.price = Label("PrecioMinijuego", buyMinigame);
+        Closer("Cancelar", buyMinigame, "Cancelar");
 
         // Status bars, status sheet and level.
         GameObject bars = Ui("StatusBars", canvas);
@@ -508,7 +517,19 @@ public static class Scenes
         cameras.mainCam = mainCam;
         cameras.showerCam = showerCam;
         cameras.sleepCam = sleepCam;
-        gm.relaxManager = managers.Add<RelaxManager>();
+        RelaxManager relax = gm.relaxManager = managers.Add<RelaxManager>();
+        relax.buyMinigameConfirm = buyConfirmation;
+        Btn("Comprar", buyMinigame, relax.Buy, "Comprar");
+        string[] titles = { "Abrazos no balazos", "Frijol sin gorgojo", "La Pejemoña", "Tren Maya", "Flappy Ganso" };
+        relax.locks = new GameObject[2];
+        for (int i = 1; i <= 5; i++)
+        {
+            int minigame = i;
+            Button b = Btn("Minijuego" + i, minigames, () => relax.LoadMinigame(minigame), titles[i - 1]);
+            if (i < 4) continue;
+            relax.locks[i - 4] = Panel("Candado" + i, b.gameObject, true);
+            relax.locks[i - 4].Add<LockScript>().minigameIndex = i;
+        }
         botiquin.panelIcon = despensa.panelIcon = icon;
         botiquin.leftArrow = despensa.leftArrow = itemLeft.gameObject;
         botiquin.rightArrow = despensa.rightArrow = itemRight.gameObject;
@@ -587,5 +608,213 @@ public static class Scenes
         ui.totalPrice = Label("PrecioTotal", ui.priceTable);
         Btn("Comprar", ui.priceTable, vestidor.Buy, "Comprar");
         Btn("Palacio", canvas, vestidor.GoToPalacio, "Palacio");
+    }
+
+    // ---- Minigames ----------------------------------------------------------------------------
+
+    /// <summary>The screens every minigame shares: score, rules, end of game and coins.</summary>
+    static Minigame1UI MinigameScreens(GameObject canvas, UnityAction start, UnityAction replay, UnityAction palacio, out CoinDisplay coins)
+    {
+        Cam("MainCamera", true).transform.position = new Vector3(0, 0, -10);
+        Minigame1UI ui = Ui("MinigameUI", canvas).Add<Minigame1UI>();
+        ui.score = Label("Puntos", canvas, "0");
+        GameObject rulesGo = Panel("Reglas", canvas, true);
+        RulesScren rules = rulesGo.Add<RulesScren>();
+        ui.rulesScreen = rulesGo.Add<Animator>();
+        rules.title = Label("ReglasTitulo", rulesGo);
+        rules.rules = Label("ReglasTexto", rulesGo);
+        rules.instructions = Label("ReglasInstrucciones", rulesGo);
+        rules.best = Label("Record", rulesGo);
+        Button play = Btn("Jugar", rulesGo, ui.StartGame, "Jugar");
+        play.onClick.AddPersistentListener(start);
+        play.onClick.AddPersistentListener(rules.StartGame);
+        ui.EndGameScreen = Panel("FinDelJuego", canvas);
+        ui.finalScore = Label("PuntajeFinal", ui.EndGameScreen);
+        ui.newRecord = Panel("NuevoRecord", ui.EndGameScreen);
+        Btn("Repetir", ui.EndGameScreen, replay, "Repetir");
+        Btn("Palacio", ui.EndGameScreen, palacio, "Palacio");
+        GameObject coinsGo = Ui("CoinDisplay", canvas);
+        coinsGo.Add<Animator>();
+        coins = coinsGo.Add<CoinDisplay>();
+        coins.coinDisplay = Label("CoinText", coinsGo);
+        return ui;
+    }
+
+    static GameObject Thing<T>(string name, string tag, GameObject parent = null) where T : Component
+    {
+        GameObject go = Obj(name, parent);
+        go.tag = tag;
+        go.Add<T>();
+        return go;
+    }
+
+    static GameObject Falling<T>(string name, string tag, bool sendEvent, Action<GameObject> more = null) where T : Component
+    {
+        return Asset<MovingElement>(name, go =>
+        {
+            go.tag = tag;
+            go.Add<T>();
+            MovingElement m = go.Add<MovingElement>();
+            m.speed = 1.5f;
+            m.minYValue = -6;
+            m.sendEvent = sendEvent;
+            more?.Invoke(go);
+        }, false).gameObject;
+    }
+
+    static void Minigame1()
+    {
+        Minigame1 game = Obj("Minigame").Add<Minigame1>();
+        game.ui = MinigameScreens(Ui("Canvas"), game.StartGame, game.Replay, game.GoToPalacio, out game.coinDisplay);
+        game.objectPools = new[]
+        {
+            NewPool("Corazones", Falling<Collider2D>("Corazon", "Hearth", true)),
+            NewPool("Balas", Falling<Collider2D>("Bala", "Bullet", false)),
+            NewPool("Monedas", Falling<Collider2D>("Moneda", "Coin", false)),
+        };
+        Canasta basket = Thing<Collider2D>("Canasta", "Untagged").Add<Canasta>();
+        basket.manager = game;
+        basket.mainCam = Camera.main;
+    }
+
+    static void Minigame2()
+    {
+        Minigame2 game = Obj("Minigame").Add<Minigame2>();
+        game.ui = MinigameScreens(Ui("Canvas"), game.StartGame, game.Replay, game.GoToPalacio, out game.coinDisplay);
+        game.objectPools = new[]
+        {
+            NewPool("Bichos", Falling<SphereCollider>("Bicho", "Bullet", true, go =>
+            {
+                Oscilate oscilate = go.Add<Oscilate>();
+                oscilate.freq = 2;
+                oscilate.amplitude = 1;
+                GameObject bug = Obj("Gorgojo", go);
+                bug.Add<Animator>();
+                Gorgojo gorgojo = bug.Add<Gorgojo>();
+                gorgojo.moving = go.GetComponent<MovingElement>();
+                gorgojo.oscilate = oscilate;
+                gorgojo.col = go.GetComponent<SphereCollider>();
+            })),
+            NewPool("Frijoles", Falling<SphereCollider>("Frijol", "Hearth", false)),
+            NewPool("Monedas", Falling<SphereCollider>("Moneda", "Coin", false)),
+        };
+    }
+
+    static void Minigame3()
+    {
+        Minigame3 game = Obj("Minigame").Add<Minigame3>();
+        GameObject canvas = Ui("Canvas");
+        game.ui = MinigameScreens(canvas, game.StartGame, game.Replay, game.GoToPalacio, out game.coinDisplay);
+        game.bateHitDelayTime = 0.1f;
+        game.cannonBall = Obj("Canon").transform;
+        game.cannonBall.position = new Vector3(0, 1, 10);
+        game.objectPools = new[]
+        {
+            NewPool("Pelotas", Asset<Ball>("Pelota", go =>
+            {
+                go.tag = "Bullet";
+                go.Add<SphereCollider>();
+                Ball ball = go.Add<Ball>();
+                ball.translateZ = true;
+                ball.zMinLimitPos = -2;
+                ball.sendMessage = true;
+            }, false).gameObject),
+        };
+        game.pejeAnim = Obj("Peje").Add<Animator>();
+        GameObject bat = Thing<SphereCollider>("Bate", "Bullet");
+        game.bateCol = bat.GetComponent<SphereCollider>();
+        game.bateCol.enabled = false;
+        bat.Add<BatePejemonia>().manager = game;
+        game.strikesIcons = new[] { Panel("Strike1", canvas), Panel("Strike2", canvas), Panel("Strike3", canvas) };
+    }
+
+    static void Minigame4()
+    {
+        Minigame4 game = Obj("Minigame").Add<Minigame4>();
+        game.ui = MinigameScreens(Ui("Canvas"), game.StartGame, game.Replay, game.GoToPalacio, out game.coinDisplay);
+        Obj("Gestos").Add<MiniGestureRecognizer>().swipeSensibility = 50;
+
+        GameObject train = Thing<BoxCollider>("Tren", "Untagged");
+        train.transform.position = new Vector3(-3, 0, 0);
+        train.Add<Animator>();
+        train.Add<Rigidbody>();
+        train.Add<AudioSource>();
+        SnakePart head = game.trainFront = train.Add<SnakePart>();
+        head.manager = game;
+        head.locomotora = Obj("Locomotora", train).transform;
+        head.engine = new[] { new AudioClip { name = "engine" } };
+        head.tail = new List<SnakeTail>();
+        head.trainPiecePrefab = Asset<SnakeTail>("Vagon", go =>
+        {
+            go.tag = "peje";
+            go.Add<BoxCollider>().enabled = false;
+            SnakeTail wagon = go.Add<SnakeTail>();
+            wagon.anim = go.Add<Animator>();
+            wagon.wagon = Obj("Carro", go).transform;
+            wagon.techo = Obj("Techo", go).Add<MeshRenderer>();
+            wagon.techo.sharedMaterial = new Material((Shader)null);
+        }, false).gameObject;
+        head.turnTriggerPrefab = Asset<TurnTrigger>("Giro", go =>
+        {
+            go.tag = "shower";
+            go.Add<BoxCollider>();
+            go.Add<TurnTrigger>();
+        }, false).gameObject;
+
+        game.partPrefab = Thing<BoxCollider>("Pieza", "Hearth");
+        game.partPrefab.Add<TrainPartCollectible>();
+        game.trees = new[] { Thing<BoxCollider>("Arbol1", "peje"), Thing<BoxCollider>("Arbol2", "peje"), Thing<BoxCollider>("Arbol3", "peje") };
+        game.objectPools = new[]
+        {
+            NewPool("Monedas", Asset<CheckCollisionOnEnable>("Moneda", go =>
+            {
+                go.tag = "Coin";
+                go.Add<BoxCollider>();
+                go.Add<CheckCollisionOnEnable>();
+            }, false).gameObject),
+        };
+    }
+
+    static void Minigame5()
+    {
+        Minigame5 game = Obj("Minigame").Add<Minigame5>();
+        game.ui = MinigameScreens(Ui("Canvas"), game.StartGame, game.Replay, game.GoToPalacio, out game.coinDisplay);
+
+        GameObject goose = Thing<SphereCollider>("Ganso", "Untagged");
+        goose.Add<Rigidbody>();
+        goose.Add<Animator>();
+        goose.Add<AudioSource>();
+        Ganso ganso = game.ganso = goose.Add<Ganso>();
+        ganso.manager = game;
+        ganso.jumpForce = new Vector3(0, 300, 0);
+        ganso.graznido = new[] { new AudioClip { name = "graznido" } };
+        goose.Add<GansoScoreCollition>().manager = game;
+
+        GameObject spawner = Obj("Obstaculos");
+        spawner.transform.position = new Vector3(5, 0, 0);
+        GansoObstacleManager obstacles = game.obstacleManager = spawner.Add<GansoObstacleManager>();
+        obstacles.spawnRate = 2;
+        obstacles.obstacleSpeed = 2;
+        obstacles.obstacles = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject obstacle = obstacles.obstacles[i] = Obj("Obstaculo" + (i + 1), null, false);
+            obstacle.Add<GansoObstacle>();
+            Thing<BoxCollider>("GansoArriba", "Bullet", obstacle);
+            Thing<BoxCollider>("GansoAbajo", "Bullet", obstacle);
+            Thing<BoxCollider>("Hueco", "Hearth", obstacle);
+            GameObject coin = Thing<SphereCollider>("Moneda", "Coin", obstacle);
+            GansoCoin gansoCoin = coin.Add<GansoCoin>();
+            gansoCoin.renderer = coin.Add<SpriteRenderer>();
+            gansoCoin.col = coin.GetComponent<SphereCollider>();
+        }
+        game.objectPools = new[] { NewPool("Monedas", Asset<SphereCollider>("MonedaSuelta", go => go.Add<SphereCollider>(), false).gameObject) };
+
+        GameObject globe = Obj("Globo", null, false);
+        GlobeLetter letter = globe.Add<GlobeLetter>();
+        letter.messages = new[] { "¡Cuidado con los gansos!", "¡Vamos!" };
+        letter.text = globe.Add<TextMesh>();
+        letter.lifeTime = 2;
+        game.textGlobe = globe;
     }
 }

@@ -37,6 +37,12 @@ public class Play
         return screen = seen;
     }
 
+    /// <summary>Lets time pass until an object of that name is on screen.</summary>
+    public void WaitFor(string name)
+    {
+        for (int i = 0; i < 100 && UnityEngine.GameObject.Find(name) == null; i++) player.Do("wait 0.1");
+    }
+
     public List<string> Do(params string[] commands)
     {
         return screen = commands.SelectMany(c => player.Do(c)).ToList();

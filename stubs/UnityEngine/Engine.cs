@@ -81,27 +81,31 @@ namespace UnityEngine
                 if (Live(b) && Find(b.GetType(), message, value != null) != null) Call(b, message, value, false);
         }
 
-        /// <summary>The colliders of a and b meet: each side gets OnTriggerEnter, OnTriggerEnter2D and OnTriggerStay.</summary>
+        /// <summary>
+        /// The colliders of a and b meet: when both are enabled, each side gets OnTriggerEnter and
+        /// OnTriggerStay (3D) or OnTriggerEnter2D (2D) with the other's collider.
+        /// </summary>
         public static void Meet(GameObject a, GameObject b)
         {
-            Deliver(a, b);
-            Deliver(b, a);
+            Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+            if (ca != null && cb != null && ca.enabled && cb.enabled)
+                foreach (string message in new[] { "OnTriggerEnter", "OnTriggerStay" })
+                {
+                    Deliver(a, message, cb);
+                    Deliver(b, message, ca);
+                }
+            Collider2D da = a.GetComponent<Collider2D>(), db = b.GetComponent<Collider2D>();
+            if (da != null && db != null && da.enabled && db.enabled)
+            {
+                Deliver(a, "OnTriggerEnter2D", db);
+                Deliver(b, "OnTriggerEnter2D", da);
+            }
         }
 
-        static void Deliver(GameObject to, GameObject from)
+        static void Deliver(GameObject to, string message, Component other)
         {
-            Collider col = from.GetComponent<Collider>();
-            Collider2D col2 = from.GetComponent<Collider2D>();
             foreach (var c in to.components.OfType<MonoBehaviour>().ToList())
-            {
-                if (!Live(c)) continue;
-                if (col != null && col.enabled)
-                {
-                    if (Find(c.GetType(), "OnTriggerEnter", true) != null) Call(c, "OnTriggerEnter", col, false);
-                    if (Find(c.GetType(), "OnTriggerStay", true) != null) Call(c, "OnTriggerStay", col, false);
-                }
-                if (col2 != null && Find(c.GetType(), "OnTriggerEnter2D", true) != null) Call(c, "OnTriggerEnter2D", col2, false);
-            }
+                if (Live(c) && Find(c.GetType(), message, true) != null) Call(c, message, other, false);
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
