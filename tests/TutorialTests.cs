@@ -1,0 +1,46 @@
+using System.Linq;
+using Xunit;
+
+public class TutorialTests
+{
+    [Fact]
+    public void TheTutorialFollowsThePlayerFromFeedingToSleepAndCloses()
+    {
+        var play = new Play();
+        play.TakeSalary();
+        play.Do("press Tienda", "press Comida", "press Platillos Mexicanos", "press Mole", "wait 1", "press Pozole", "wait 1",
+            "press Regresar", "press Tacos", "press Taco al pastor", "wait 1", "press Cerrar");
+        Assert.Contains("InstruccionesText: Arrastra los platillos a su boca para alimentarlo hasta que se llene.", play.screen);
+        Assert.Contains("InstruccionesText: Ups, Parece que aún no queda satisfecho. Dale algo más.", play.Do("drag Icon"));
+        Assert.Contains("InstruccionesText: ¡Genial! Ahora vamos a revisar su salud, presiona la flecha para ir al consultorio.", play.Do("drag Icon"));
+
+        play.Do("wait 1", "press ZoneLeft");
+        Assert.Contains("InstruccionesText: Ahora toca el botón para pagar la consulta y espera la revisión.Te hemos bonificado un poco de dinero.", play.screen);
+        Assert.Contains("CoinText: 350", play.screen);
+        play.Do("press Consulta", "press Si ($50)", "wait 10.5", "press CerrarReceta");
+        Assert.Contains(play.screen, l => l.StartsWith("InstruccionesText: Busca las medicinas que necesita"));
+        play.Do("press Tienda", "press Farmacia", "press Medicinas", "press " + PlayerData.instance.recetaItems.Single().name, "wait 1", "press Cerrar");
+        Assert.Contains("InstruccionesText: Arrastra las medicinas adecuadas para curarlo.", play.screen);
+        Assert.Contains("InstruccionesText: Debes completar el tratamiento.Haz click en consulta para ver las medicinas faltantes.", play.Do("drag Icon"));
+        play.Do("press Has completado el tratamiento");
+        Assert.Contains("InstruccionesText: ¡Bravo! Ahora que tu Pejegochi está sano, veamos las demás secciones del palacio.", play.screen);
+
+        play.GoTo(5);
+        Assert.Contains("InstruccionesText: Toca el boton para meter a tu Pejegochi a la regadera", play.screen);
+        play.Do("press Bañar", "press Si", "drag Icon", "press Enjuagar", "wait 5.5");
+        Assert.Contains("InstruccionesText: Ahora que tu Pejegochi está limpio ya puedes llevarlo a dar un discurso.Vamos al balcón presidencial.", play.screen);
+
+        play.GoTo(2);
+        Assert.Contains("InstruccionesText: Es hora de que tu Pejegochi dé su primer discurso.Haz click en el botón para empezar.", play.screen);
+        play.Do("press Discurso", "press Si", "wait 10.5", "press Resultado del discurso");
+        Assert.Contains("InstruccionesText: Tu Pejegochi ha dado su discurso, es hora de que se relaje; vamos al área recreativa.", play.screen);
+
+        play.GoTo(3);
+        Assert.Contains("InstruccionesText: Da click en el botón de juegos y elige uno para relajar a tu Pejegochi.", play.screen);
+        play.Do("press Jugar", "press Abrazos no balazos", "wait 1.2", "press Jugar");
+        play.WaitFor("Bala");
+        play.Do("meet Canasta Bala", "press Palacio", "wait 1.2");
+        Assert.Contains("InstruccionesText: Tu Pejegochi se divirtió mucho pero ya está cansado, llévalo a dormir a su cuarto.", play.screen);
+        Assert.Contains("[Tutorial closed]", play.Do("wait 1", "press ZoneRight"));
+    }
+}
