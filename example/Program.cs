@@ -15,10 +15,7 @@ public static class Program
         Print(player.Start(saveFolder));
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
-        {
-            Console.WriteLine("> " + line.Trim());
             Print(player.Do(line));
-        }
         player.Quit();
     }
 

@@ -161,10 +161,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random generator = new System.Random();
-
-        /// <summary>Seeds the generator, so that a run can be repeated.</summary>
-        public static void InitState(int seed) { generator = new System.Random(seed); }
+        static readonly System.Random generator = new System.Random();
 
         /// <summary>The upper bound is excluded; with min == max it gives min.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }

@@ -60,7 +60,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         /// <summary>Half the view's height in world units (an orthographic view).</summary>
-        public float size = 5;
+        const float size = 5;
 
         /// <summary>The first enabled, active camera tagged "MainCamera".</summary>
         public static Camera main
@@ -157,13 +157,12 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    /// <summary>Keeps what it was asked to play; nothing is heard.</summary>
+    /// <summary>Nothing is heard.</summary>
     public class AudioSource : Behaviour
     {
-        public AudioClip lastPlayed;
         public bool isPlaying { get; private set; }
         public float volume { get; set; } = 1;
-        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
+        public void PlayOneShot(AudioClip clip) { }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
     }
@@ -231,7 +230,7 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public readonly Dictionary<object, object> properties = new Dictionary<object, object>();
+        readonly Dictionary<object, object> properties = new Dictionary<object, object>();
         public Shader shader { get; }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
