@@ -157,12 +157,14 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    /// <summary>Nothing is heard.</summary>
+    /// <summary>Keeps what it was asked to play; nothing is heard.</summary>
     public class AudioSource : Behaviour
     {
+        /// <summary>The clip it was last asked to play once.</summary>
+        public AudioClip lastPlayed;
         public bool isPlaying { get; private set; }
         public float volume { get; set; } = 1;
-        public void PlayOneShot(AudioClip clip) { }
+        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
     }
