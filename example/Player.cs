@@ -179,6 +179,7 @@ public class Player
         if (nowScene != scene) lines.Add("== " + nowScene + " ==");
         scene = nowScene;
 
+        Scenes.panels.RemoveWhere(p => p == null);
         var nowOpen = new HashSet<GameObject>(Scenes.panels.Where(p => p != null && p.activeInHierarchy));
         lines.AddRange(open.Where(p => p != null && !nowOpen.Contains(p)).Select(p => "[" + p.name + " closed]"));
         lines.AddRange(nowOpen.Where(p => !open.Contains(p)).Select(p => "[" + p.name + " opened]"));

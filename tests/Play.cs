@@ -45,6 +45,8 @@ public class Play
 
     public List<string> Do(params string[] commands)
     {
-        return screen = commands.SelectMany(c => player.Do(c)).ToList();
+        screen = commands.SelectMany(c => player.Do(c)).ToList();
+        Xunit.Assert.Empty(UnityEngine.Engine.exceptions);
+        return screen;
     }
 }

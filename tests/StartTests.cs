@@ -110,6 +110,5 @@ public class StartTests
         play.Do("press Bañar", "press Si", "press Enjuagar");
         Assert.Contains("AdviceText: Antes de enjuagar debes enjabonarlo primero", play.screen);
         Assert.Contains("[Advice closed]", play.Do("press Ok"));
-        Assert.Empty(Engine.exceptions);
     }
 }
