@@ -1,8 +1,8 @@
 /// <summary>
 /// Where a bought item goes (TiendaItem.belongsTo, the numbers of gamedata.json) and the zones the
-/// item selectors show in. Cocina and Baño follow GameManager's zone numbers: the pantry selector
-/// shows in zone 1 and the medicine kit's in zone 0. Int constants, because the shop switches over
-/// the int belongsTo.
+/// item selectors show in, as GameManager.currentZone numbers them: the pantry selector tests
+/// Cocina (1, the kitchen) and the medicine kit's tests Baño (0, the consulting room). Int
+/// constants, because the shop switches over the int belongsTo.
 /// </summary>
 public static class Zone
 {

@@ -245,8 +245,7 @@ namespace UnityEngine
         /// <summary>Copies an object, its children and their components; references inside the original point inside the copy.</summary>
         internal static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null) return (T)Clone(original, new Dictionary<Object, Object>());
+            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<Object, Object>();
             bool wasBuilding = building;
             building = true;
@@ -279,20 +278,13 @@ namespace UnityEngine
             return copy;
         }
 
-        static Object Clone(Object original, Dictionary<Object, Object> map)
-        {
-            var copy = (Object)Activator.CreateInstance(original.GetType(), true);
-            CopyFields(original, copy, map);
-            copy.name = original.name;
-            return copy;
-        }
-
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(flags))
-                    f.SetValue(to, Remap(f.GetValue(from), map));
+            for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
+                if (t != typeof(MonoBehaviour))
+                    foreach (FieldInfo f in t.GetFields(flags))
+                        f.SetValue(to, Remap(f.GetValue(from), map));
         }
 
         static object Remap(object value, Dictionary<Object, Object> map)
