@@ -81,12 +81,11 @@ public static class Scenes
         return Btn(name, panel, () => panel.SetActive(false), label);
     }
 
-    static T Asset<T>(string name, Action<GameObject> build, bool ui = true) where T : Component
+    static GameObject Asset(string name, Action<GameObject> build, bool ui = true)
     {
         GameObject go = ui ? Ui(name) : Obj(name);
         build(go);
-        Engine.MakeAsset(go);
-        return go.GetComponent<T>();
+        return Engine.MakeAsset(go);
     }
 
     static Pool NewPool(string name, GameObject prefab)
@@ -108,11 +107,6 @@ public static class Scenes
     {
         foreach (var f in c.GetType().GetFields())
             if (f.FieldType == typeof(AudioClip[])) f.SetValue(c, new[] { new AudioClip { name = f.Name } });
-    }
-
-    static GameObject[] Pieces(string prefix, GameObject parent, int count)
-    {
-        return Enumerable.Range(0, count).Select(i => Obj(prefix + i, parent, false)).ToArray();
     }
 
     /// <summary>The pet's clothes: one object per style, each shown or hidden by PejeClothManager.</summary>
@@ -269,7 +263,7 @@ public static class Scenes
         peje.posi = posi;
         peje.humor = humor;
         HittingPeje hitting = pejeGo.Add<HittingPeje>();
-        hitting.hits = Pieces("Hit", pejeGo, 3);
+        hitting.hits = Pieces(pejeGo, "Hit1", "Hit2", "Hit3");
         foreach (GameObject hit in hitting.hits) hit.Add<DisableTimer>().disableTime = 0.5f;
         hitting.hitSounds = new[] { new AudioClip { name = "Hit" } };
         cameraBehavior.peje = pejeGo.transform;
@@ -294,15 +288,15 @@ public static class Scenes
         Obj("Journal").Add<Journal>();
 
         // Pools and their prefabs.
-        Pool categoriePool = NewPool("CategoriePool", Asset<CategoriaUI>("Categoria", go =>
+        Pool categoriePool = NewPool("CategoriePool", Asset("Categoria", go =>
         {
             CategoriaUI c = go.Add<CategoriaUI>();
             go.Add<Image>();
             c.button = go.Add<Button>();
             c.icon = Img("CategoriaIcon", go);
             c.name = Label("CategoriaName", go);
-        }).gameObject);
-        Pool itemPool = NewPool("ItemPool", Asset<ItemUI>("Item", go =>
+        }));
+        Pool itemPool = NewPool("ItemPool", Asset("Item", go =>
         {
             ItemUI i = go.Add<ItemUI>();
             go.Add<Image>();
@@ -312,19 +306,19 @@ public static class Scenes
             i.price = Label("ItemPrice", go);
             i.benefit = Label("ItemBenefit", go);
             i.benefitIcon = Img("ItemBenefitIcon", go);
-        }).gameObject);
-        Pool recetaPool = NewPool("RecetaPool", Asset<ItemReceta>("Receta", go =>
+        }));
+        Pool recetaPool = NewPool("RecetaPool", Asset("Receta", go =>
         {
             ItemReceta r = go.Add<ItemReceta>();
             r.icon = Img("RecetaIcon", go);
             r.name = Label("RecetaName", go);
             r.quantity = Label("RecetaQuantity", go);
-        }).gameObject);
-        Pool statusNotifPool = NewPool("StatusNotifPool", Asset<Text>("StatusNotif", go =>
+        }));
+        Pool statusNotifPool = NewPool("StatusNotifPool", Asset("StatusNotif", go =>
         {
             go.Add<Text>();
             go.Add<DisableTimer>().disableTime = 2;
-        }).gameObject);
+        }));
 
         // The canvas.
         GameObject canvas = Ui("Canvas");
@@ -561,20 +555,20 @@ public static class Scenes
         Cam("MainCamera", true);
         PejeClothManager cloths = Dressable(Obj("Peje"));
 
-        Pool styles = NewPool("StylePool", Asset<ClothStyleButton>("StyleButton", go =>
+        Pool styles = NewPool("StylePool", Asset("StyleButton", go =>
         {
             ClothStyleButton b = go.Add<ClothStyleButton>();
             go.Add<Button>().onClick.AddPersistentListener(b.ClickedButton);
             b.icon = Img("StyleIcon", go);
-        }).gameObject);
-        Pool colours = NewPool("ColorPool", Asset<ClothColorButton>("ColorButton", go =>
+        }));
+        Pool colours = NewPool("ColorPool", Asset("ColorButton", go =>
         {
             ClothColorButton b = go.Add<ClothColorButton>();
             go.Add<Button>().onClick.AddPersistentListener(b.ClickedButton);
             b.icon = Img("ColorIcon", go);
             b.price = Label("ColorPrice", go);
             b.lockIcon = Ui("Candado", go);
-        }).gameObject);
+        }));
 
         GameObject canvas = Ui("Canvas");
         GameObject manager = Obj("Manager");
@@ -650,7 +644,7 @@ public static class Scenes
 
     static GameObject Falling<T>(string name, string tag, bool sendEvent, Action<GameObject> more = null) where T : Component
     {
-        return Asset<MovingElement>(name, go =>
+        return Asset(name, go =>
         {
             go.tag = tag;
             go.Add<T>();
@@ -659,7 +653,7 @@ public static class Scenes
             m.minYValue = -6;
             m.sendEvent = sendEvent;
             more?.Invoke(go);
-        }, false).gameObject;
+        }, false);
     }
 
     static void Minigame1()
@@ -710,7 +704,7 @@ public static class Scenes
         game.cannonBall.position = new Vector3(0, 1, 10);
         game.objectPools = new[]
         {
-            NewPool("Pelotas", Asset<Ball>("Pelota", go =>
+            NewPool("Pelotas", Asset("Pelota", go =>
             {
                 go.tag = "Bullet";
                 go.Add<SphereCollider>();
@@ -718,7 +712,7 @@ public static class Scenes
                 ball.translateZ = true;
                 ball.zMinLimitPos = -2;
                 ball.sendMessage = true;
-            }, false).gameObject),
+            }, false)),
         };
         game.pejeAnim = Obj("Peje").Add<Animator>();
         GameObject bat = Thing<SphereCollider>("Bate", "Bullet");
@@ -744,7 +738,7 @@ public static class Scenes
         head.locomotora = Obj("Locomotora", train).transform;
         head.engine = new[] { new AudioClip { name = "engine" } };
         head.tail = new List<SnakeTail>();
-        head.trainPiecePrefab = Asset<SnakeTail>("Vagon", go =>
+        head.trainPiecePrefab = Asset("Vagon", go =>
         {
             go.tag = "peje";
             go.Add<BoxCollider>().enabled = false;
@@ -753,25 +747,25 @@ public static class Scenes
             wagon.wagon = Obj("Carro", go).transform;
             wagon.techo = Obj("Techo", go).Add<MeshRenderer>();
             wagon.techo.sharedMaterial = new Material((Shader)null);
-        }, false).gameObject;
-        head.turnTriggerPrefab = Asset<TurnTrigger>("Giro", go =>
+        }, false);
+        head.turnTriggerPrefab = Asset("Giro", go =>
         {
             go.tag = "shower";
             go.Add<BoxCollider>();
             go.Add<TurnTrigger>();
-        }, false).gameObject;
+        }, false);
 
         game.partPrefab = Thing<BoxCollider>("Pieza", "Hearth");
         game.partPrefab.Add<TrainPartCollectible>();
         game.trees = new[] { Thing<BoxCollider>("Arbol1", "peje"), Thing<BoxCollider>("Arbol2", "peje"), Thing<BoxCollider>("Arbol3", "peje") };
         game.objectPools = new[]
         {
-            NewPool("Monedas", Asset<CheckCollisionOnEnable>("Moneda", go =>
+            NewPool("Monedas", Asset("Moneda", go =>
             {
                 go.tag = "Coin";
                 go.Add<BoxCollider>();
                 go.Add<CheckCollisionOnEnable>();
-            }, false).gameObject),
+            }, false)),
         };
     }
 
@@ -808,7 +802,7 @@ public static class Scenes
             gansoCoin.renderer = coin.Add<SpriteRenderer>();
             gansoCoin.col = coin.GetComponent<SphereCollider>();
         }
-        game.objectPools = new[] { NewPool("Monedas", Asset<SphereCollider>("MonedaSuelta", go => go.Add<SphereCollider>(), false).gameObject) };
+        game.objectPools = new[] { NewPool("Monedas", Asset("MonedaSuelta", go => go.Add<SphereCollider>(), false)) };
 
         GameObject globe = Obj("Globo", null, false);
         GlobeLetter letter = globe.Add<GlobeLetter>();
