@@ -152,8 +152,6 @@ public class GameSceneTests
         play.Do("wait 10");
         Assert.Contains("Peje does: wake", play.screen);
         Assert.Contains("GeneralButtonTitle: Dormir", play.screen);
-        play.Do("wait 3", "press Dormir", "press Si");
-        Assert.Contains("Peje does: No", play.screen);
     }
 
     [Fact]

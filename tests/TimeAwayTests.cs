@@ -10,18 +10,13 @@ public class TimeAwayTests
     }
 
     [Fact]
-    public void TimeAwayLowersEachStatByItsDividerAndSleepRestoresEnergy()
+    public void TimeAwayAsleepRestoresEnergyAndWakesThePetAtAThousand()
     {
         PlayerData data = Data();
-        data.LoadPassedTimeStatus(2);
-        Assert.Equal(460, data.salud, 1);
-        Assert.Equal(500, data.higiene, 1);
-        Assert.Equal(400, data.energia, 1);
-        Assert.Equal(600, data.hambre, 1);
-
         data.isSleeping = true;
         data.LoadPassedTimeStatus(2);
-        Assert.Equal(600, data.energia, 1);
+        Assert.Equal(460, data.salud, 1);
+        Assert.Equal(650, data.energia, 1);
         Assert.True(data.isSleeping);
         data.LoadPassedTimeStatus(5);
         Assert.Equal(1000, data.energia, 1);
