@@ -77,8 +77,7 @@ namespace UnityEngine
         /// <summary>Sends a message (such as OnApplicationPause or OnApplicationQuit) to every live script.</summary>
         public static void Broadcast(string message, object value)
         {
-            foreach (var b in Behaviours().ToList())
-                if (Live(b) && Find(b.GetType(), message, value != null) != null) Call(b, message, value, false);
+            Send(Behaviours(), message, value);
         }
 
         /// <summary>
@@ -104,8 +103,14 @@ namespace UnityEngine
 
         static void Deliver(GameObject to, string message, Component other)
         {
-            foreach (var c in to.components.OfType<MonoBehaviour>().ToList())
-                if (Live(c) && Find(c.GetType(), message, true) != null) Call(c, message, other, false);
+            Send(to.components.OfType<MonoBehaviour>(), message, other);
+        }
+
+        /// <summary>Calls the message on each live script that has it.</summary>
+        static void Send(IEnumerable<MonoBehaviour> scripts, string message, object value)
+        {
+            foreach (var b in scripts.ToList())
+                if (Live(b) && Find(b.GetType(), message, value != null) != null) Call(b, message, value, false);
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
@@ -323,8 +328,7 @@ namespace UnityEngine
             finally { building = false; }
             var added = objects.Where(o => !before.Contains(o)).ToList();
             foreach (var go in added.Where(o => o.transform.parent == null)) Refresh(go);
-            foreach (var b in added.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
-                if (Live(b) && Find(b.GetType(), "OnApplicationPause", true) != null) Call(b, "OnApplicationPause", false, false);
+            Send(added.SelectMany(o => o.components.OfType<MonoBehaviour>()), "OnApplicationPause", false);
             SceneManagement.SceneManager.RaiseLoaded();
         }
     }
