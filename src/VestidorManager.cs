@@ -213,6 +213,8 @@ public class VestidorManager : MonoBehaviour
             {
                 PlayerData.instance.ObtainCloth(5, currentGlassesStyle, currentGlassesStyle);
             }
+            // What was just paid for is owned now, so the next purchase charges only its own piece.
+            currentTopPrice = currentBotPrice = currentShoesPrice = currentHatPrice = currentGlassesPrice = 0;
             ui.TogglePriceTable(false);
             
             stars.Play();

@@ -39,6 +39,9 @@ public class WardrobeTests
         Assert.True(PlayerData.instance.clothTopCamison[0].obtained);
         Assert.True(PlayerData.instance.clothHats[2].obtained);
         Assert.Equal(2, PlayerData.instance.currentHatStyle);
+        play.Do("press Superior", "press clothTopPlayeras", "press ClothTopPlayeras #2", "press Comprar", "wait 2");
+        Assert.Contains("CoinText: 15", play.screen);
+        play.Do("press clothTopCamison", "press clothTopCamison #2");
 
         play.Do("press Sombreros", "press Null");
         Assert.Contains("[Hat3 closed]", play.screen);
