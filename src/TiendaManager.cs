@@ -341,6 +341,10 @@ public class TiendaManager : MonoBehaviour
             if (onItemPurchased != null) onItemPurchased((int)item.belongsTo, true);
             switch (item.belongsTo)
             {
+                // A shower head is selected as it is bought. The codebar "4_i" gives its place in regaderas.
+                case Zone.Baño:
+                    PlayerData.instance.selectedRegadera = index[1];
+                    break;
                 case Zone.Cocina:
                     DespensaManaager.instance.Buy(item);
                     break;

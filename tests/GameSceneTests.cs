@@ -118,6 +118,19 @@ public class GameSceneTests
     }
 
     [Fact]
+    public void ABoughtShowerHeadRinsesForItsOwnSeconds()
+    {
+        var play = new Play(returning: true);
+        play.TakeSalary();
+        play.Do("press Tienda", "press Regaderas", "press Regadera de lujo", "wait 1", "press Cerrar");
+        play.GoTo(5);
+        play.Do("press Bañar", "press Si", "drag Icon", "press Enjuagar", "wait 2.9");
+        Assert.DoesNotContain("HigieneBar: 100%", play.screen);
+        play.Do("wait 0.2");
+        Assert.Contains("HigieneBar: 100%", play.screen);
+    }
+
+    [Fact]
     public void ASpeechPaysItsPointsOnTheResultAndMustWaitTwoHours()
     {
         var play = new Play(returning: true);
