@@ -46,7 +46,6 @@ public class BotiquinManager : MonoBehaviour
         if (HealthControl.instance.CheckIfCanTakeMedicine(PlayerData.instance.botiquinItems[botiquinIndex]))
         {
             GameManager.instance.peje.Medicate();
-            if (GameManager.instance.tutorial.activeInHierarchy) GameManager.instance.tutorial.SendMessage("MedicinaAdministrada", true);
             if (PlayerData.instance.botiquinItems[botiquinIndex].quantity > 0)
             {
                 PlayerData.instance.botiquinItems[botiquinIndex].quantity--;
@@ -66,6 +65,8 @@ public class BotiquinManager : MonoBehaviour
             {
                 GameManager.instance.Medicated();
             }
+            // While medicines remain, the tutorial asks for the rest of the treatment.
+            else if (GameManager.instance.tutorial.activeInHierarchy) GameManager.instance.tutorial.SendMessage("MedicinaAdministrada", true);
         }
         else
         {

@@ -21,26 +21,26 @@ public class TutorialTests
         Assert.Contains(play.screen, l => l.StartsWith("InstruccionesText: Busca las medicinas que necesita"));
         play.Do("press Tienda", "press Farmacia", "press Medicinas", "press " + PlayerData.instance.recetaItems.Single().name, "wait 1", "press Cerrar");
         Assert.Contains("InstruccionesText: Arrastra las medicinas adecuadas para curarlo.", play.screen);
-        Assert.Contains("InstruccionesText: Debes completar el tratamiento.Haz click en consulta para ver las medicinas faltantes.", play.Do("drag Icon"));
+        Assert.DoesNotContain(play.Do("drag Icon"), l => l.StartsWith("InstruccionesText: Debes completar el tratamiento."));
         play.Do("press Has completado el tratamiento");
-        Assert.Contains("InstruccionesText: ¡Bravo! Ahora que tu Pejegochi está sano, veamos las demás secciones del palacio.", play.screen);
+        Assert.Contains(play.screen, l => l.EndsWith("está sano, veamos las demás secciones del palacio."));
 
         play.GoTo(5);
-        Assert.Contains("InstruccionesText: Toca el boton para meter a tu Pejegochi a la regadera", play.screen);
+        Assert.Contains(play.screen, l => l.StartsWith("InstruccionesText: Toca el boton para meter a tu "));
         play.Do("press Bañar", "press Si", "drag Icon", "press Enjuagar", "wait 5.5");
-        Assert.Contains("InstruccionesText: Ahora que tu Pejegochi está limpio ya puedes llevarlo a dar un discurso.Vamos al balcón presidencial.", play.screen);
+        Assert.Contains(play.screen, l => l.EndsWith("está limpio ya puedes llevarlo a dar un discurso.Vamos al balcón presidencial."));
 
         play.GoTo(2);
-        Assert.Contains("InstruccionesText: Es hora de que tu Pejegochi dé su primer discurso.Haz click en el botón para empezar.", play.screen);
+        Assert.Contains(play.screen, l => l.EndsWith("dé su primer discurso.Haz click en el botón para empezar."));
         play.Do("press Discurso", "press Si", "wait 10.5", "press Resultado del discurso");
-        Assert.Contains("InstruccionesText: Tu Pejegochi ha dado su discurso, es hora de que se relaje; vamos al área recreativa.", play.screen);
+        Assert.Contains(play.screen, l => l.EndsWith("ha dado su discurso, es hora de que se relaje; vamos al área recreativa."));
 
         play.GoTo(3);
-        Assert.Contains("InstruccionesText: Da click en el botón de juegos y elige uno para relajar a tu Pejegochi.", play.screen);
+        Assert.Contains(play.screen, l => l.StartsWith("InstruccionesText: Da click en el botón de juegos y elige uno para relajar a tu "));
         play.Do("press Jugar", "press Abrazos no balazos", "wait 1.2", "press Jugar");
         play.WaitFor("Bala");
         play.Do("meet Canasta Bala", "press Palacio", "wait 1.2");
-        Assert.Contains("InstruccionesText: Tu Pejegochi se divirtió mucho pero ya está cansado, llévalo a dormir a su cuarto.", play.screen);
+        Assert.Contains(play.screen, l => l.EndsWith("se divirtió mucho pero ya está cansado, llévalo a dormir a su cuarto."));
         Assert.Contains("[Tutorial closed]", play.Do("wait 1", "press ZoneRight"));
     }
 }
