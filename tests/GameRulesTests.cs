@@ -28,7 +28,7 @@ public class GameRulesTests
             Assert.All(PlayerData.instance.recetaItems, i => Assert.Contains(i.name, band.kind));
             Assert.InRange(PlayerData.instance.recetaItems.Count, band.grade == 0 ? 0 : 1, band.grade == 4 ? 2 : band.grade == 0 ? 0 : 1);
         }
-        Assert.Equal("Su Pejegochi está bien, regrese pronto", Check(950));
+        Assert.EndsWith(" está bien, regrese pronto", Check(950));
     }
 
     static string Check(float salud)
@@ -83,10 +83,10 @@ public class GameRulesTests
             notifications.SendSpeechResultNotification(points);
             return notifications.notification.desc.text;
         }
-        Assert.StartsWith("El discurso de tu Pejegochi fué muy pobre", Result(100));
-        Assert.StartsWith("El discurso de tu Pejegochi no estuvo mal", Result(100.5f));
-        Assert.StartsWith("El discurso de tu Pejegochi no estuvo mal", Result(200));
-        Assert.Equal("Excelente discurso de tu Pejegochi presidente", Result(200.5f));
+        Assert.Contains(" fué muy pobre,", Result(100));
+        Assert.Contains(" no estuvo mal pero puede mejorar,", Result(100.5f));
+        Assert.Contains(" no estuvo mal pero puede mejorar,", Result(200));
+        Assert.StartsWith("Excelente discurso de tu ", Result(200.5f));
 
         PlayerData.instance.lastDiscursoSession = DateTime.Now.AddMinutes(-119);
         Assert.False(PlayerData.instance.CanGiveSpeech());

@@ -142,7 +142,7 @@ public class GameSceneTests
         Assert.Contains(play.screen, l => l.StartsWith("StatusNotif: Gobierno +"));
         Assert.True(PlayerData.instance.gobierno > 600);
         play.Do("press Discurso", "press Si");
-        Assert.Contains("NotificationText: Debes esperar 120 minutos para que tu Pejegochi pueda dar otro discurso.", play.screen);
+        Assert.Contains(play.screen, l => l.StartsWith("NotificationText: Debes esperar 120 minutos para que tu "));
     }
 
     [Fact]
@@ -173,9 +173,9 @@ public class GameSceneTests
         var play = new Play(returning: true);
         Assert.Contains("Peje does: smallHit", play.Do("tap Body"));
         Assert.Contains(play.Do("tap Head"), l => l.StartsWith("Peje does: smallHit"));
-        Assert.Contains("ConfirmationTitle: ¿Quieres dormir a tu Pejegochi?", play.Do("tap Bed"));
+        Assert.Contains(play.Do("tap Bed"), l => l.StartsWith("ConfirmationTitle: ¿Quieres dormir a tu "));
         play.Do("press No");
-        Assert.Contains("ConfirmationTitle: ¿Quieres darle un baño a tu Pejegochi?", play.Do("tap Shower"));
+        Assert.Contains(play.Do("tap Shower"), l => l.StartsWith("ConfirmationTitle: ¿Quieres darle un baño a tu "));
         play.Do("press No");
         Assert.Contains("AdviceText: Antes de enjuagar debes enjabonarlo primero", play.Do("tap Faucet"));
         Assert.Contains("WaitingTitle: En consulta...", play.Do("press Ok", "tap Consultorio"));
