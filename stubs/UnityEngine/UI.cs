@@ -19,7 +19,9 @@ namespace UnityEngine.UI
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public float fillAmount { get; set; } = 1;
+        float fill = 1;
+        /// <summary>As in Unity, kept between 0 and 1.</summary>
+        public float fillAmount { get { return fill; } set { fill = Mathf.Clamp(value, 0, 1); } }
         public bool raycastTarget { get; set; } = true;
     }
 
