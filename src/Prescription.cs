@@ -31,7 +31,7 @@ public class Prescription : MonoBehaviour
         {
             GameObject g = recetaPool.GetObject();
             g.transform.SetParent(listaPanel.transform);
-            g.GetComponent<ItemReceta>().SetItemReceta(PlayerData.instance.recetaItems[i].name, PlayerData.instance.recetaItems[i].quantity, PlayerData.instance.recetaItems[i].slug);
+            g.GetComponent<ItemReceta>().SetItemReceta(PlayerData.instance.recetaItems[i].name, PlayerData.instance.recetaItems[i].quantity + 1, PlayerData.instance.recetaItems[i].slug);
             g.SetActive(true);
         }
     }

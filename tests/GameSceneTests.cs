@@ -67,6 +67,7 @@ public class GameSceneTests
         Assert.Contains("[Prescription opened]", play.screen);
         Assert.Contains(play.screen, l => l.StartsWith("Diagnostico: Le hemos detectado lo siguientes males:"));
         Assert.Contains(play.screen, l => l == "RecetaName: Antibiotico" || l == "RecetaName: Jarabe");
+        Assert.Contains("RecetaQuantity: X1", play.screen);
         Assert.Equal(3, PlayerData.instance.isSick);
     }
 
