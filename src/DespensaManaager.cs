@@ -38,15 +38,16 @@ public class DespensaManaager : MonoBehaviour {
             GameManager.instance.Consume(PlayerData.instance.despensaItems[despensaIndex]);
             GameManager.instance.peje.Eat();
 
-            if (PlayerData.instance.despensaItems[despensaIndex].quantity > 0)
+            if (PlayerData.instance.despensaItems[despensaIndex].quantity > 0) {
                 PlayerData.instance.despensaItems[despensaIndex].quantity--;
+                SetSelector();
+            }
             else {
                 // The last portion removes the entry. Arrow(true) then wraps the index and redraws
                 // the selector.
                 PlayerData.instance.despensaItems.RemoveAt(despensaIndex);
                 Arrow(true);
             }
-            SetSelector();
         }
         else GameManager.instance.peje.No();
     }
