@@ -16,6 +16,8 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static bool building, inFrame;
+        /// <summary>A type's own members, private ones too: Find and CopyFields walk the base types themselves.</summary>
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         static string pendingScene;
 
         /// <summary>Exceptions thrown by the game's scripts; they are logged and play goes on, as in Unity.</summary>
@@ -140,7 +142,6 @@ namespace UnityEngine
         {
             var key = (type, name, withArgument);
             if (methods.TryGetValue(key, out MethodInfo found)) return found;
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type t = type; t != null && found == null; t = t.BaseType)
             {
                 var candidates = t.GetMethods(flags).Where(m => m.Name == name && m.GetParameters().Length <= 1).ToList();
@@ -285,7 +286,6 @@ namespace UnityEngine
 
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
                 if (t != typeof(MonoBehaviour))
                     foreach (FieldInfo f in t.GetFields(flags))
