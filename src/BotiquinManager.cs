@@ -49,14 +49,14 @@ public class BotiquinManager : MonoBehaviour
             if (PlayerData.instance.botiquinItems[botiquinIndex].quantity > 0)
             {
                 PlayerData.instance.botiquinItems[botiquinIndex].quantity--;
-                botiquinIndex--;
                 SetSelector();
             }
             else
             {
-                // The last unit removes the entry. Arrow then re-wraps the index and refreshes the
-                // panel.
+                // The last unit removes the entry. The next item shifts into its place, so the index
+                // steps back and Arrow brings it there again, re-wraps it and refreshes the panel.
                 PlayerData.instance.botiquinItems.RemoveAt(botiquinIndex);
+                botiquinIndex--;
                 Arrow(true);
             }
             // The medicated state is reached only once no prescription items remain.

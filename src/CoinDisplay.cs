@@ -30,10 +30,9 @@ public class CoinDisplay : MonoBehaviour
             timer += Time.deltaTime;
             if(timer >= miniDelay)
             {
-                // Adds 10 per step; an amount not a multiple of 10 never reaches exactly 0 and
-                // keeps counting down.
-                PlayerData.instance.totalCoins += 10;
-                addAmount -= 10;
+                // Adds 10 per step and the remainder last, so a reward of 15 adds 10 and then 5.
+                PlayerData.instance.totalCoins += Mathf.Min(10, addAmount);
+                addAmount -= Mathf.Min(10, addAmount);
                 AudioManager.instance.PlayUiSound(uiSound.CoinCount);
                 timer = 0;
                 UpdateCoins();
@@ -95,9 +94,11 @@ public class CoinDisplay : MonoBehaviour
     public bool TryToBuy(int amount)
     {
         bool isValid = false;
-        if (PlayerData.instance.totalCoins >= amount)
+        // Coins still counting down from an earlier purchase are already spent.
+        if (PlayerData.instance.totalCoins - takeAmount >= amount)
         {
-            maximoMultiplo = CalculateMaximoMultiplo(amount);
+            // The step divides the whole remainder, so a countdown still running lands on 0 too.
+            maximoMultiplo = CalculateMaximoMultiplo(takeAmount + amount);
             Debug.Log("Amount quedo en " + maximoMultiplo);
             takeAmount += amount;
             isValid = true;

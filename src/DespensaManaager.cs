@@ -43,9 +43,11 @@ public class DespensaManaager : MonoBehaviour {
                 SetSelector();
             }
             else {
-                // The last portion removes the entry. Arrow(true) then wraps the index and redraws
-                // the selector.
+                // The last portion removes the entry and the next item shifts into its place, so
+                // the index steps back before Arrow(true) brings it there, wraps it and redraws the
+                // selector.
                 PlayerData.instance.despensaItems.RemoveAt(despensaIndex);
+                despensaIndex--;
                 Arrow(true);
             }
         }

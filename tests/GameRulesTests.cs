@@ -71,6 +71,15 @@ public class GameRulesTests
         Assert.True(coins.TryToBuy(65));
         play.Do("wait 1");
         Assert.Equal(0, PlayerData.instance.totalCoins);
+
+        // A second purchase during the countdown counts the coins already on their way out.
+        PlayerData.instance.totalCoins = 100;
+        Assert.True(coins.TryToBuy(35));
+        play.Do("wait 0.01");
+        Assert.False(coins.TryToBuy(66));
+        Assert.True(coins.TryToBuy(30));
+        play.Do("wait 1");
+        Assert.Equal(35, PlayerData.instance.totalCoins);
     }
 
     [Fact]

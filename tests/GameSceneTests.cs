@@ -51,6 +51,12 @@ public class GameSceneTests
         play.Do("drag Icon");
         Assert.Contains("Peje does: No", play.screen);
         Assert.Single(PlayerData.instance.despensaItems);
+
+        // The item after the one eaten up takes its place in the selector.
+        play.Do("press Tienda", "press Comida", "press Tacos", "press Taco al pastor", "wait 1", "press Taco de canasta", "wait 1", "press Cerrar");
+        PlayerData.instance.hambre = 0;
+        play.Do("drag Icon");
+        Assert.Equal("ItemSelected: Taco al pastor", play.screen.Last(l => l.StartsWith("ItemSelected")));
     }
 
     [Fact]
@@ -93,10 +99,11 @@ public class GameSceneTests
         play.Do("press Consulta", "press Si ($50)", "wait 11", "press CerrarReceta");
         string prescribed = PlayerData.instance.recetaItems.Single().name;
         string other = prescribed == "Jarabe" ? "Antibiotico" : "Jarabe";
-        play.Do("press Tienda", "press Farmacia", "press Medicinas", "press " + other, "wait 1", "press " + prescribed, "wait 1", "press Cerrar");
+        play.Do("press Tienda", "press Farmacia", "press Medicinas", "press " + other, "wait 1", "press " + prescribed, "wait 1", "press " + prescribed, "wait 1", "press Cerrar");
         Assert.Equal("ItemSelected: " + other, play.screen.Last(l => l.StartsWith("ItemSelected")));
         Assert.Contains("Peje does: No", play.Do("drag Icon"));
         play.Do("press ItemRight", "drag Icon");
+        Assert.Equal("ItemSelected: " + prescribed, play.screen.Last(l => l.StartsWith("ItemSelected")));
         Assert.Contains("NotificationTitle: Has completado el tratamiento", play.screen);
         play.Do("press Has completado el tratamiento");
         Assert.Contains("SaludBar: 100%", play.screen);
