@@ -11,11 +11,12 @@ public class Confirmation : MonoBehaviour
     private UnityAction action;
 
     /// <summary>
-    /// Caller's action is added to the confirm button and cleared only on disable, so setting it
-    /// twice while shown stacks both actions.
+    /// Caller's action is added to the confirm button; setting it again while shown replaces the
+    /// earlier action.
     /// </summary>
     public void SetConfirmation(string _title, string _negativeBtn, string _positiveBtn, UnityAction _action)
     {
+        confirmBtn.onClick.RemoveListener(action);
         action = _action;
         title.text = _title;
         negativeButtonTxt.text = _negativeBtn;

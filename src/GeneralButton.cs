@@ -27,6 +27,8 @@ public class GeneralButton : MonoBehaviour
 
         title.text = _title;
         icon.sprite = _icon;
+        // A setup while the button is still shown replaces the earlier action instead of adding to it.
+        button.onClick.RemoveListener(action);
         action = _action;
 
         // A matching title overrides the given icon; the title strings must match exactly,

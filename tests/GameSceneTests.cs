@@ -161,6 +161,7 @@ public class GameSceneTests
         play.Do("press Dormir", "press Si");
         Assert.Contains("GeneralButtonTitle: Despertar", play.screen);
         play.Do("press Despertar", "press Si", "wait 3");
+        Assert.Single(play.screen, l => l == "Peje does: wake");
         Assert.Contains("GeneralButtonTitle: Dormir", play.screen);
         Assert.False(PlayerData.instance.isSleeping);
 
@@ -183,6 +184,8 @@ public class GameSceneTests
         Assert.Contains(play.Do("tap Head"), l => l.StartsWith("Peje does: smallHit"));
         Assert.Contains(play.Do("tap Bed"), l => l.StartsWith("ConfirmationTitle: ¿Quieres dormir a tu "));
         play.Do("press No");
+        Assert.Single(play.Do("tap Bed", "tap Bed", "press Si"), l => l == "Peje does: lay");
+        play.Do("press Despertar", "press Si", "wait 3");
         Assert.Contains(play.Do("tap Shower"), l => l.StartsWith("ConfirmationTitle: ¿Quieres darle un baño a tu "));
         play.Do("press No");
         Assert.Contains("AdviceText: Antes de enjuagar debes enjabonarlo primero", play.Do("tap Faucet"));
