@@ -15,6 +15,8 @@ public class LevelUpManager : MonoBehaviour
     {
         SetVariables();
         UpdateBar();
+        // Taken off first, so reopening the panel does not count each XP gain twice.
+        PlayerData.onAddedTostatus -= AddedXp;
         PlayerData.onAddedTostatus += AddedXp;
     }
 

@@ -53,6 +53,9 @@ public class PejeAnimationManager : MonoBehaviour {
 				randomAnimChangerTimer -= Time.deltaTime;
 				if(randomAnimChangerTimer <= 0)
 				{
+					// Re-armed first, so the next idle variation comes 10 to 19 seconds later; Normal
+					// picks its variation from that new value.
+					randomAnimChangerTimer = UnityEngine.Random.Range(10, 20);
 					switch(PejeHumorManager.currentHumor)
 					{
 					case HumorStates.Enojado:
@@ -81,15 +84,11 @@ public class PejeAnimationManager : MonoBehaviour {
 						anim.SetTrigger("sleepy");
 						break;
 					}
-					
-					// The timer is re-armed even when no trigger fired, so the next idle variation
-					// comes 10 to 19 seconds later.
-					randomAnimChangerTimer = UnityEngine.Random.Range(10, 20);
 				}
 			}
 
-			// Only the Lay state sets isSleeping here, and it shares the timer with the idle
-			// branch.
+			// Only the Lay state sets isSleeping here, and Wake clears it. It shares the timer with
+			// the idle branch.
 			if(isSleeping)
 			{
 				randomAnimChangerTimer -= Time.deltaTime;
@@ -147,6 +146,7 @@ public class PejeAnimationManager : MonoBehaviour {
 			eyes.SetState(Animstates.Wake);
 			anim.SetTrigger("wake");
 			isIdle = true;
+			isSleeping = false;
 			break;
 		case Animstates.HitHead :
 

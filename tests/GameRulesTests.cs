@@ -120,6 +120,9 @@ public class GameRulesTests
     public void XpFromTheBarsRaisesTheLevelAtItsThreshold()
     {
         var play = new Play(returning: true);
+        GameObject level = GameObject.Find("Level");
+        level.SetActive(false);
+        level.SetActive(true);
         PlayerData.instance.AddToStatus(2098, StatusTypes.Gobierno);
         Assert.Equal(1, PlayerData.instance.currentLvl);
         PlayerData.instance.AddToStatus(2, StatusTypes.Gobierno);
@@ -135,7 +138,7 @@ public class GameRulesTests
     [Fact]
     public void TheMoodFollowsTheBarsInItsOrder()
     {
-        new Play(returning: true);
+        var play = new Play(returning: true);
         PejeHumorManager humor = GameManager.instance.peje.humor;
         PlayerData p = PlayerData.instance;
         p.salud = p.higiene = p.hambre = p.gobierno = p.energia = p.estres = 700;
@@ -148,5 +151,7 @@ public class GameRulesTests
         Assert.Equal(HumorStates.Enfermo, humor.CheckState());
         p.salud = p.energia = p.estres = 500;
         Assert.Equal(HumorStates.Normal, humor.CheckState());
+        humor.SetState();
+        Assert.Contains(play.Do("wait 20"), l => l == "Peje does: idleFoot" || l == "Peje does: idleTurn");
     }
 }

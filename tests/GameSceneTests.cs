@@ -164,6 +164,11 @@ public class GameSceneTests
         Assert.Single(play.screen, l => l == "Peje does: wake");
         Assert.Contains("GeneralButtonTitle: Dormir", play.screen);
         Assert.False(PlayerData.instance.isSleeping);
+        float energia = PlayerData.instance.energia;
+        PlayerData.instance.energia = 900;
+        Assert.Contains("Peje does: No", play.Do("press Dormir", "press Si"));
+        Assert.DoesNotContain("Peje does: nightmare", play.Do("wait 50"));
+        PlayerData.instance.energia = energia;
 
         play.Do("press Dormir", "press Si", "wait 10");
         Assert.InRange(PlayerData.instance.energia, 750, 780);
