@@ -90,14 +90,14 @@ public class NotificationPredictions : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The delay is the value times 360 seconds. For example, 2.0 gives 720 s. The random Id keeps
-	/// the reminders from sharing one id.
+	/// The value is in hours, so the delay is the value times 3600 seconds. For example, 2.0 gives
+	/// 7200 s. The random Id keeps the reminders from sharing one id.
 	/// </summary>
 	private void ProgramCustom(float hours, string title, string desc){
 		var notificationParams = new NotificationParams
 		{
 			Id = Random.Range(0, int.MaxValue),
-			Delay = System.TimeSpan.FromSeconds(hours * 360),
+			Delay = System.TimeSpan.FromSeconds(hours * 3600),
 			Title = title,
 			Message =  desc,
 			Ticker = "Ticker",

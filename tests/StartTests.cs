@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
@@ -91,7 +92,9 @@ public class StartTests
         var play = new Play();
         play.Do("pause");
         Assert.Equal(3, play.screen.FindAll(l => l.StartsWith("reminder in")).Count);
-        Assert.Contains(play.screen, l => l.EndsWith("Puff - Nejesito bañarme!"));
+        string higiene = play.screen.Single(l => l.EndsWith("Puff - Nejesito bañarme!"));
+        // Hygiene at 600 runs out in 72 hours.
+        Assert.True(int.Parse(higiene.Split(' ')[2]) >= 71 * 60);
         Assert.True(File.Exists(Path.Combine(play.save, "gamesave.save")));
         Assert.Contains("reminders cleared", play.Do("resume"));
     }
