@@ -75,12 +75,6 @@ public class GameData : MonoBehaviour {
 		instance = this;
 		DontDestroyOnLoad (this);
 		LoadGameData ();
-		// When the file is read directly, the coroutine finishes without yielding, so this check
-		// sees the loaded categories. On the web request branch it sees whatever mainCategorie
-		// held before loading.
-		if (mainCategorie.Length > 5) {
-			mainCategorie [5].enabled = false;
-		}
 
 		InitDiseases ();
 		InitMinigameInfo ();
@@ -155,9 +149,11 @@ public class GameData : MonoBehaviour {
 		string dataAsJson;
 		if(filePath.Contains("://") || filePath.Contains(":///"))
 		{
-			UnityWebRequest www = UnityWebRequest.Get(filePath);
-			yield return www.Send();
-			dataAsJson = www.downloadHandler.text;
+			using (UnityWebRequest www = UnityWebRequest.Get(filePath))
+			{
+				yield return www.Send();
+				dataAsJson = www.downloadHandler.text;
+			}
 		}
 		else
 		{
@@ -169,6 +165,10 @@ public class GameData : MonoBehaviour {
 		GameDataLoader loadedData = JsonUtility.FromJson<GameDataLoader>(dataAsJson);
 
 		mainCategorie = loadedData.mainCategorie;
+		// The sixth category is turned off once the loaded categories are in place, on either branch.
+		if (mainCategorie.Length > 5) {
+			mainCategorie [5].enabled = false;
+		}
 
 		comidaCategorie = loadedData.comidaCategorie;
 		estiloCategorie = loadedData.estiloCategorie;

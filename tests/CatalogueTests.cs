@@ -24,6 +24,20 @@ public class CatalogueTests
         Assert.Equal(data.regaderas[1], data.GetItem(4, 1, -1));
         Assert.Equal(data.minijuegos[0], data.GetItem(3, 0, -1));
         Assert.Equal(5, data.minigamesInfo.Length);
+
+        // From a packed folder the catalogue comes through a web request, a frame later.
+        string folder = Application.streamingAssetsPath;
+        Application.streamingAssetsPath = new Uri(folder).AbsoluteUri;
+        try
+        {
+            Engine.Reset();
+            SceneManager.LoadScene("Catalogue");
+            Engine.Step(0.02f);
+            Engine.Step(0.02f);
+        }
+        finally { Application.streamingAssetsPath = folder; }
+        Assert.Empty(Engine.exceptions);
+        Assert.False(GameData.instance.mainCategorie[5].enabled);
     }
 
     [Fact]

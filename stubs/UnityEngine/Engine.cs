@@ -215,7 +215,7 @@ namespace UnityEngine
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
                 if (y is WaitForSeconds w) c.waitUntil = Time.time + w.seconds;
                 else if (y is Coroutine other) c.waitFor = other;
-                else if (y is AsyncOperation) continue;
+                // Anything else, an AsyncOperation too, resumes at the next coroutine pass, as in Unity.
                 return;
             }
             c.done = true;

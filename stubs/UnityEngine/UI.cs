@@ -122,7 +122,7 @@ namespace UnityEngine.Networking
     public class DownloadHandler { public string text { get; internal set; } }
 
     /// <summary>Reads the address at once when sent: a file, or the body of an HTTP GET.</summary>
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         readonly string url;
         UnityWebRequest(string url) { this.url = url; }
@@ -137,5 +137,7 @@ namespace UnityEngine.Networking
                 downloadHandler.text = uri.IsFile ? File.ReadAllText(uri.LocalPath) : client.GetStringAsync(uri).Result;
             return new AsyncOperation();
         }
+
+        public void Dispose() { }
     }
 }
