@@ -87,11 +87,13 @@ public class CameraBehavior : MonoBehaviour
     }
 
     public void MoveTo(CameraPos campos) {
-        // Unparents peje so it stays put while the camera moves; the Default case leaves the
-        // previous targets, so it replays the last move.
+        // Unparents peje so it stays put while the camera moves; the Default case goes back to the
+        // position saved by the last shower move.
         peje.SetParent(null);
         switch (campos) {
             case CameraPos.Default:
+                currentLocalPos = transform.position;
+                targetLocalPos = defaultPos;
                 break;
             case CameraPos.Shower:
                 defaultPos = transform.position;

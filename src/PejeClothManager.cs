@@ -185,6 +185,9 @@ public class PejeClothManager : MonoBehaviour {
         //HAT
         SetCloth(hats, currentHatStyle);
 
+        //COLLAR
+        SetCloth(collares, currentCollarStyle);
+
         SetGlasses(currentGlassesStyle);
     }
 	

@@ -98,8 +98,10 @@ public class PejePositionsManager : MonoBehaviour
 			nextPos = balconHelper.localPosition;
 			nextScale = balconHelper.localScale;
 			break;
-		// Consulta sets no target, so the previous targets are reused.
+		// Consulta keeps the current rotation.
 		case Positions.Consulta : 
+			nextPos = consultaHelper.localPosition;
+			nextRot = transform.localRotation;
 			break;
 		}
 		
