@@ -167,11 +167,14 @@ public class Minigame1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Any MovingElement reaching its limit ends the game.
+    /// Any MovingElement reaching its limit ends the game, once.
     /// </summary>
     void HearthFalls()
     {
-        GameOver();
+        if(startDropingMini1)
+        {
+            GameOver();
+        }
     }
 
     public void Replay()

@@ -116,12 +116,16 @@ public class Minigame2 : MonoBehaviour {
     }
 
     public void AddCoin() {
-        coinDisplay.AddCoin();
+        if (startDropingMini2) {
+            coinDisplay.AddCoin();
+        }
     }
 
     public void AddBug() {
-        score++;
-        ui.UpdateScore(score);
+        if (startDropingMini2) {
+            score++;
+            ui.UpdateScore(score);
+        }
     }
 
     public void AddBean() {
@@ -140,7 +144,9 @@ public class Minigame2 : MonoBehaviour {
     }
 
     void BugPassed() {
-        GameOver();
+        if (startDropingMini2) {
+            GameOver();
+        }
     }
 
     public void Replay() {

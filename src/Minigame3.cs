@@ -145,7 +145,7 @@ public class Minigame3 : MonoBehaviour{
         activeMinigame3 = false;
         pejeAnim.SetTrigger("defeat");
         activeMinigame3 = false;
-        bool newRec = PlayerData.instance.CheckMinigameScore(score, 2);
+        bool newRec = PlayerData.instance != null && PlayerData.instance.CheckMinigameScore(score, 2);
         ui.EndGame(score, newRec);
     }
 

@@ -139,6 +139,11 @@ public class Minigame5 : MonoBehaviour {
 
     public void GoToPalacio() {
         Time.timeScale = 1;
-        SceneControl.instance.Load("Game");
+        if (SceneControl.instance != null) {
+            SceneControl.instance.Load("Game");
+        }
+        else {
+            SceneManager.LoadScene("Game");
+        }
     }
 }

@@ -232,7 +232,6 @@ public class SnakePart : MonoBehaviour
                 if (nextDir == SnakeDirection.Right)
                 {
                     result = true;
-                    CreateTurnTrigger(nextDir);
                 }
                 else if (nextDir == SnakeDirection.Left)
                 {

@@ -55,7 +55,7 @@ public class MinigameRulesTests
 
         head.GoingRight();
         Assert.Equal("u", anim.triggers.Last());
-        Assert.Single(Object.FindObjectsOfType<TurnTrigger>(), t => t.turndir == SnakeDirection.Up);
+        Assert.Equal(SnakeDirection.Up, Assert.Single(Object.FindObjectsOfType<TurnTrigger>()).turndir);
         head.GoingUp();
         Assert.Equal(SnakeDirection.Up, head.direction);
         SnakeTail wagon = Object.FindObjectsOfType<SnakeTail>().Single();
