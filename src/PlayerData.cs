@@ -249,8 +249,12 @@ public class PlayerData : MonoBehaviour
 			FileStream file = File.Open (Application.persistentDataPath + "/gamesave.save", FileMode.Open);
 
 			//Pasar data del archivo .sav a la aplicacion
-			SaveData loadedData = (SaveData)bf.Deserialize (file);
-			file.Close ();
+			SaveData loadedData;
+			try {
+				loadedData = (SaveData)bf.Deserialize (file);
+			} finally {
+				file.Close ();
+			}
 
 			lastSession = loadedData.lastSession;
 			salud = loadedData.salud;
@@ -373,8 +377,12 @@ public class PlayerData : MonoBehaviour
 			FileStream file = File.Open (Application.persistentDataPath + "/clothMueblesData.save", FileMode.Open);
 
 			//Pasar data del archivo .sav a la aplicacion
-			SaveDataClothesMuebles loadedData = (SaveDataClothesMuebles)bf.Deserialize (file);
-			file.Close ();
+			SaveDataClothesMuebles loadedData;
+			try {
+				loadedData = (SaveDataClothesMuebles)bf.Deserialize (file);
+			} finally {
+				file.Close ();
+			}
 
 			//Load Clothes Status
 			currentTopStyle = loadedData.currentTopStyle;

@@ -7,11 +7,8 @@ using System.Collections;
 public class Pool : MonoBehaviour
 {
     public GameObject prefab;
-    ArrayList objects;
-    void Start()
-    {
-        objects = new ArrayList();
-    }
+    // Made with the pool, so a GetObject before this pool's Start already has a list.
+    ArrayList objects = new ArrayList();
 
     public GameObject GetObject()
     {

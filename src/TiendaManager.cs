@@ -203,9 +203,9 @@ public class TiendaManager : MonoBehaviour
     void OpenCategory(TiendaCategory[] cat)
     {
         AudioManager.instance.PlayUiSound(uiSound.Select);
-        // A y of 0 means the start position has not been captured yet. Later opens scroll the
+        // The first open captures the start position, even a y of 0. Later opens scroll the
         // panel back to that position.
-        if (categoriePanelInitialy == 0)
+        if (categorieRect == null)
         {
             categorieRect = categoriasPanel.GetComponent<RectTransform>();
             categoriePanelInitialy = categorieRect.anchoredPosition.y;
@@ -237,7 +237,7 @@ public class TiendaManager : MonoBehaviour
     void OpenItem(TiendaItem[] item)
     {
         AudioManager.instance.PlayUiSound(uiSound.Select);
-        if (itemPanelInitialy == 0)
+        if (itemsRect == null)
         {
             itemsRect = itemsPanel.GetComponent<RectTransform>();
             itemPanelInitialy = itemsRect.anchoredPosition.y;

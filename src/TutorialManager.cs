@@ -100,13 +100,15 @@ public class TutorialManager : MonoBehaviour {
                 break;
             case StatusTypes.Estres:
                 break;
-            // Any hygiene gain moves the tutorial to the speech phase, whatever the current phase
-            // is.
+            // A hygiene gain in the shower phase moves the tutorial to the speech phase.
             case StatusTypes.Higiene:
-                ventanaInstrucciones.SetActive(true);
-                ChangeInstructions("Ahora que tu Pejegochi está limpio ya puedes llevarlo a dar un discurso.Vamos al balcón presidencial.");
-                currentPhase = TutorialPhase.Speech;
-                StartCoroutine("ActivateGrowAnimWithDelay", leftArrowButtonAnim);
+                if(currentPhase == TutorialPhase.Shower)
+                {
+                    ventanaInstrucciones.SetActive(true);
+                    ChangeInstructions("Ahora que tu Pejegochi está limpio ya puedes llevarlo a dar un discurso.Vamos al balcón presidencial.");
+                    currentPhase = TutorialPhase.Speech;
+                    StartCoroutine("ActivateGrowAnimWithDelay", leftArrowButtonAnim);
+                }
                 break;
             case StatusTypes.Gobierno:
                 break;

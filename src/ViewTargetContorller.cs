@@ -51,7 +51,7 @@ public class ViewTargetContorller : MonoBehaviour
                 targetPos = mainCam.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 2.5f));
                 targetPos = new Vector3(targetPos.x, targetPos.y, -2.5f);
             }
-            else if(touch.phase == TouchPhase.Ended && !isPointerOverUI)
+            else if((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && !isPointerOverUI)
             {
                 moving = false;
                 currentTime = Time.time;
