@@ -31,8 +31,9 @@ public class CoinDisplay : MonoBehaviour
             if(timer >= miniDelay)
             {
                 // Adds 10 per step and the remainder last, so a reward of 15 adds 10 and then 5.
-                PlayerData.instance.totalCoins += Mathf.Min(10, addAmount);
-                addAmount -= Mathf.Min(10, addAmount);
+                int step = Mathf.Min(10, addAmount);
+                PlayerData.instance.totalCoins += step;
+                addAmount -= step;
                 AudioManager.instance.PlayUiSound(uiSound.CoinCount);
                 timer = 0;
                 UpdateCoins();
