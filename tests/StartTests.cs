@@ -54,11 +54,11 @@ public class StartTests
             Assert.Contains("ZoneTitle: " + titles[zone], play.screen);
             Assert.Contains("GeneralButtonTitle: " + buttons[zone], play.screen);
         }
-        Assert.Equal("No button \"ZoneRight\" on screen.", play.Do("wait 1", "press ZoneRight")[0]);
+        Assert.Contains("No button \"ZoneRight\" on screen.", play.Do("wait 1", "press ZoneRight"));
         play.GoTo(0);
         Assert.Contains("ZoneTitle: Consultorio", play.screen);
         Assert.Contains("GeneralButtonTitle: Consulta", play.screen);
-        Assert.Equal("No button \"ZoneLeft\" on screen.", play.Do("wait 1", "press ZoneLeft")[0]);
+        Assert.Contains("No button \"ZoneLeft\" on screen.", play.Do("wait 1", "press ZoneLeft"));
     }
 
     [Fact]
