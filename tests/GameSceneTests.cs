@@ -55,6 +55,7 @@ public class GameSceneTests
         // The item after the one eaten up takes its place in the selector.
         play.Do("press Tienda", "press Comida", "press Tacos", "press Taco al pastor", "wait 1", "press Taco de canasta", "wait 1", "press Cerrar");
         PlayerData.instance.hambre = 0;
+        GameManager.instance.GetComponent<TasteControl>().nutritivo = 0;
         play.Do("drag Icon");
         Assert.Equal("ItemSelected: Taco al pastor", play.screen.Last(l => l.StartsWith("ItemSelected")));
     }
