@@ -221,7 +221,7 @@ public class GeneralUI : MonoBehaviour
     /// Shows a floating progress text for a status. A status at or above 1000, the bar maximum,
     /// also fires the stars and the full-status sound.
     /// </summary>
-    public void ShowStatusProgressNotif(string tec, StatusTypes type)
+    public void ShowStatusProgressNotif(string text, StatusTypes type)
     {
         bool needsPlayer = false;
         
@@ -279,7 +279,7 @@ public class GeneralUI : MonoBehaviour
         // canvas, not inside this panel.
         notif.transform.SetParent(transform.parent);
         notif.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
-        notif.GetComponent<Text>().text = tec;
+        notif.GetComponent<Text>().text = text;
         notif.SetActive(true);
     }
 

@@ -75,9 +75,8 @@ public class HealthControl : MonoBehaviour {
             break;
             case 3:
                 sb.Append("Le hemos detectado lo siguientes males: \n\n");
-                // Despite its name, this picks one random disease index, not a count.
-                int diseasesAmount = Random.Range(0, GameData.instance.diseases.Length);
-                sb.Append(GameData.instance.diseases[diseasesAmount]);
+                int diseaseIndex = Random.Range(0, GameData.instance.diseases.Length);
+                sb.Append(GameData.instance.diseases[diseaseIndex]);
             break;
             case 4:
                 sb.Append("Su Pejegochi se encuentra en estado de salud muy delicado");

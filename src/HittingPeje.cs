@@ -34,30 +34,30 @@ public class HittingPeje : MonoBehaviour
             {
                 // Each new touch clears the flag so a fresh tap always hits.
                 hitted = false;
-                RaycastHit hi;
+                RaycastHit hit;
                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-                if (Physics.Raycast(ray, out hi, 100f))
+                if (Physics.Raycast(ray, out hit, 100f))
                 {
-                    if (hi.collider.tag == "Head")
+                    if (hit.collider.tag == "Head")
                     {
                         // The flag alternates while dragging, so a drag over the body registers a
                         // hit only every other frame.
                         if (!hitted)
                         {
                             hitted = true;
-                            ShowHit(hi.point, true);
+                            ShowHit(hit.point, true);
                         }
                         else
                         {
                             hitted = false;
                         }
                     }
-                    else if (hi.collider.tag == "Body")
+                    else if (hit.collider.tag == "Body")
                     {
                         if (!hitted)
                         {
                             hitted = true;
-                            ShowHit(hi.point, false);
+                            ShowHit(hit.point, false);
                         }
                         else
                         {

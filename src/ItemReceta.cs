@@ -26,11 +26,11 @@ public class ItemReceta : MonoBehaviour
     /// <summary>
     /// Builds the count label, for example 3 becomes "X3".
     /// </summary>
-    string Append(string l)
+    string Append(string count)
     {
         StringBuilder builder = new StringBuilder();
         builder.Append("X");
-        builder.Append(l);
+        builder.Append(count);
         return builder.ToString();
     }
 }

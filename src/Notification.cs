@@ -13,7 +13,7 @@ public class Notification : MonoBehaviour {
     public Image img;
 
     private UnityEngine.Events.UnityAction action;
-    private NotificationManager.NotificationAction lol;
+    private NotificationManager.NotificationAction notificationAction;
     
     private bool close;
 
@@ -25,7 +25,7 @@ public class Notification : MonoBehaviour {
         // listener set in the scene.
         action = new UnityEngine.Events.UnityAction(TaskOnClick);
 
-        lol = _action;
+        notificationAction = _action;
 
         title.text = _title;
         desc.text = _desc;
@@ -43,7 +43,7 @@ public class Notification : MonoBehaviour {
 
         action = new UnityEngine.Events.UnityAction(TaskOnClick);
 
-        lol = _action;
+        notificationAction = _action;
 
         title.text = _title;
         desc.text = _desc;
@@ -55,10 +55,10 @@ public class Notification : MonoBehaviour {
     {
         // The accept sound plays only when there is a callback, so notifications that only close
         // stay silent.
-        if (lol != null)
+        if (notificationAction != null)
         {
             AudioManager.instance.PlayUiSound(uiSound.Accept);
-            lol();
+            notificationAction();
         }
         
         if (close)

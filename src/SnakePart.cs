@@ -162,12 +162,12 @@ public class SnakePart : MonoBehaviour
     /// <summary>
     /// Marker is only spawned when there is at least one wagon, since only wagons react to it.
     /// </summary>
-    void CreateTurnTrigger(SnakeDirection newDie)
+    void CreateTurnTrigger(SnakeDirection newDir)
     {
         if(manager != null && manager.tailLenght > 0)
         {
                 GameObject go = Instantiate(turnTriggerPrefab, transform.position, Quaternion.identity);
-                go.GetComponent<TurnTrigger>().turndir = newDie;
+                go.GetComponent<TurnTrigger>().turndir = newDir;
                 go.GetComponent<TurnTrigger>().totalTurns = manager.tailLenght;
         }
     }

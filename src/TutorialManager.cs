@@ -211,15 +211,15 @@ public class TutorialManager : MonoBehaviour {
             // Both arrows are set active, but the whole selector is then hidden.
             GameManager.instance.generalUI.SetZoneSelectorVisibility(true, true);
             GameManager.instance.generalUI.SetZoneSelectorVisibility(false);
-            string echao = string.Empty;
+            string bonus = string.Empty;
             // The consultation must stay affordable. At 150 coins or fewer, 200 more are added.
             if (PlayerData.instance.totalCoins <= 150)
             {
                 PlayerData.instance.totalCoins += 200;
-                echao = "Te hemos bonificado un poco de dinero.";
+                bonus = "Te hemos bonificado un poco de dinero.";
                 GameManager.instance.generalUI.Updatecoins();
             }
-            ChangeInstructions("Ahora toca el botón para pagar la consulta y espera la revisión."+echao);
+            ChangeInstructions("Ahora toca el botón para pagar la consulta y espera la revisión."+bonus);
             StartCoroutine("ActivateGrowAnimWithDelay", generalButtonAnim);
         }
         // The next Play block also matches zone 3 and overwrites this instruction text.
