@@ -23,8 +23,8 @@ public class BotiquinManager : MonoBehaviour
 
     public void SetSelector()
     {
-        // The selector refreshes only while the bathroom zone is active.
-        if (GameManager.instance.currentZone == (int)Zone.Baño)
+        // The selector refreshes only while the consulting room, zone 0, is active.
+        if (GameManager.instance.currentZone == Zone.Baño)
         {
             if (botiquinIndex < 0) botiquinIndex = 0;
             if (PlayerData.instance.botiquinItems.Count > 0)

@@ -21,7 +21,7 @@ public class DespensaManaager : MonoBehaviour {
     }
 
     public void SetSelector() {
-        if (GameManager.instance.currentZone == (int)Zone.Cocina) {
+        if (GameManager.instance.currentZone == Zone.Cocina) {
             // Unlike the medicine kit, this relies on Arrow to keep despensaIndex within the list.
             if (PlayerData.instance.despensaItems.Count > 0) {
                 ToggleSelectorPanel(true);

@@ -133,7 +133,6 @@ public class GameData : MonoBehaviour {
 	private void LoadGameData(){
 		// Application.StreamingAssets points to Assets/StreamingAssets in the Editor, and the StreamingAssets folder in a build
 		string fileName = "gamedata.json";
-		string filePath = Application.streamingAssetsPath + fileName;
 		StartCoroutine(LoadLocalizedTextOnAndroid(fileName));
 		Debug.Log ("Trying to load data");
 	}

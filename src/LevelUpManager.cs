@@ -37,8 +37,7 @@ public class LevelUpManager : MonoBehaviour
     {
         currentLvlTxt.text = PlayerData.instance.currentLvl.ToString();
         sueldoDisplay.text = "Sueldo Actual: $" + PlayerData.instance.currentSueldo.ToString();
-        float amount = (PlayerData.instance.totalXp / nextLvlXp);
-        lvlBar.fillAmount = amount;
+        lvlBar.fillAmount = PlayerData.instance.totalXp / nextLvlXp;
     }
 
     /// <summary>

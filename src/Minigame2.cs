@@ -92,8 +92,7 @@ public class Minigame2 : MonoBehaviour {
         // dropping is on.
         yield return new WaitForSeconds(Random.Range(0.3f, maxTime));
         if (startDropingMini2) {
-            GameObject obj;
-            obj = objectPools[type].GetObject();
+            GameObject obj = objectPools[type].GetObject();
             obj.transform.position = new Vector3(Random.Range(minXArea, maxXArea), heightArea, 0);
             obj.SetActive(true);
 

@@ -39,7 +39,7 @@ public class StatusWindow : MonoBehaviour
 
         // The XP target uses a natural log, and the cast truncates before multiplying by 1000.
         // Levels 1 and 2 give 2000, and level 3 gives 3000.
-        int xpth = (int)(Mathf.Log((float)(PlayerData.instance.currentLvl * 3)) + 1) * 1000;
+        int xpth = (int)(Mathf.Log(PlayerData.instance.currentLvl * 3) + 1) * 1000;
 
         xp.text = PlayerData.instance.totalXp + " / " + xpth;
         salud.text = PlayerData.instance.salud + " / 1000";

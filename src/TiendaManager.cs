@@ -221,8 +221,7 @@ public class TiendaManager : MonoBehaviour
             {
                 GameObject temp = categoriePool.GetObject();
                 temp.transform.SetParent(categoriasPanel.transform);
-                string nom = cat[i].name;
-                temp.GetComponent<CategoriaUI>().SetCategory(nom, cat[i].openSection);
+                temp.GetComponent<CategoriaUI>().SetCategory(cat[i].name, cat[i].openSection);
                 temp.SetActive(true);
             }
         }
@@ -338,7 +337,7 @@ public class TiendaManager : MonoBehaviour
         {
             AudioManager.instance.PlayUiSound(uiSound.Buy);
             // Listeners are notified before the item reaches its inventory.
-            if (onItemPurchased != null) onItemPurchased((int)item.belongsTo, true);
+            if (onItemPurchased != null) onItemPurchased(item.belongsTo, true);
             switch (item.belongsTo)
             {
                 // A shower head is selected as it is bought. The codebar "4_i" gives its place in regaderas.
@@ -358,7 +357,7 @@ public class TiendaManager : MonoBehaviour
                     break;
             }
         }
-        else if (onItemPurchased != null) onItemPurchased((int)item.belongsTo, false);
+        else if (onItemPurchased != null) onItemPurchased(item.belongsTo, false);
     }
 
     /// <summary>
