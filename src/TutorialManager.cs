@@ -133,7 +133,7 @@ public class TutorialManager : MonoBehaviour {
                 break;
             // Buying the wrong medicine gives a refund of 150 coins so the player cannot get stuck
             // without money.
-            case 2: //Medicinas
+            case Zone.Botiquin: //Medicinas
                 if(currentPhase == TutorialPhase.Health)
                 {
                     if (purchased)

@@ -200,9 +200,9 @@ public class VestidorManager : MonoBehaviour
             PlayerData.instance.currentHatStyle = currentHatStyle;
             PlayerData.instance.currentGlassesStyle = currentGlassesStyle;
 
-            PlayerData.instance.ObtainCloth(0, currentTopStyle, currentTopColor);
-            PlayerData.instance.ObtainCloth(1, currentBottomStyle, currentBottomColor);
-            PlayerData.instance.ObtainCloth(2, currentShoesStyle, currentShoesColor);
+            PlayerData.instance.ObtainCloth(CLOTH_TYPE.Superior, currentTopStyle, currentTopColor);
+            PlayerData.instance.ObtainCloth(CLOTH_TYPE.Inferior, currentBottomStyle, currentBottomColor);
+            PlayerData.instance.ObtainCloth(CLOTH_TYPE.Zapatos, currentShoesStyle, currentShoesColor);
             // -1 means no hat or glasses, so nothing is obtained for them. When set, their style
             // is passed as both style and colour to match how SetCloth stores them.
             if (currentHatStyle != -1)
